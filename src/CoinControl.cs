@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class CoinControl : MonoBehaviour {
+
+	private bool CanMove;
+	private GameObject player;
+	private Vector3 coinScreePosition;
+	private Vector3 targetPositon;
+	private Vector3 screenToworld;
+	// Use this for initialization
+	void Start () {
+		coinScreePosition = Camera.main.WorldToScreenPoint (transform.position);
+		// Screen point 50 px in from the top-left corner, where collected coins fly to.
+		targetPositon = new Vector3 (50, Screen.height - 50, 0);
+		screenToworld = Camera.main.ScreenToWorldPoint (targetPositon);
+		targetPositon.y = coinScreePosition.y;
+		player = GM.Me ().UC.player;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Once the player has come within range, the coin keeps flying every frame. The score is
+		// added again on each frame the player stays within 1.5 units.
+		if(Distance_coin(player))
+		{			
+			transform.position = Vector3.Lerp (transform.position, screenToworld, 10 * Time.deltaTime);
+		}
+		// Reaching local y 7 counts as arriving at the corner, so the coin is removed.
+		if (transform.localPosition.y > 7f) 
+		{
+			Destroy(gameObject);		
+			CanMove = false ;
+		}
+		if(transform.position.x < -10f)
+		{
+			Destroy(gameObject);
+		}
+	}
+
+	private bool Distance_coin(GameObject player)
+	{
+		if(Vector3.Distance(player.transform.position, transform.position) < 1.5f)
+		{
+			CanMove = true;
+			GM.Me ().UC.ScoreAdd ();
+		}
+		return CanMove;
+	}
+}

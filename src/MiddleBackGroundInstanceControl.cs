@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns middle scenery tiles in a fixed rotation of ten prefabs under the middle background
+/// parent.
+/// </summary>
+public class MiddleBackGroundInstanceControl : MonoBehaviour {
+
+	private GameObject target;
+	private Vector3 nimadan;
+	/// <summary>
+	/// Starts at 2, so the first middle tile spawned by this method is MiddleBackGround_2.
+	/// </summary>
+	private int i =2;
+	public void InstanceMiddleBackGround(float x)
+	{
+		// Depth 8 puts this layer in front of the far background at depth 9.
+		nimadan = new Vector3(x,0.27f, 8f);
+		switch(i)
+		{
+			case 1:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_1,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 2:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_2,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 3:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_3,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 4:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_4,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 5:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_5,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 6:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_6,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 7:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_7,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 8:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_8,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 9:
+				target = Instantiate(GM.Me().GL.MiddleBackGround_9,nimadan,Quaternion.identity) as GameObject;
+				target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+			case 10:
+			target = Instantiate(GM.Me().GL.MiddleBackGround_10,nimadan,Quaternion.identity) as GameObject;
+			target.transform.parent = GM.Me().GL.MiddleBackGroundParent.transform;
+				break;
+		}
+		// Wraps from 10 back to 1, so the ten prefabs repeat in order.
+		i++;
+		if(i >= 11)
+		{
+			i = 1;
+		}
+	}
+}
