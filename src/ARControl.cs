@@ -321,12 +321,11 @@ public class ARControl : MonoBehaviour {
 		}
 
 		
-		_BlueCountDownLable.GetComponent<UILabel>().text = txt;
+		_RedCountDownLable.GetComponent<UILabel>().text = txt;
 		
-		// Random.Range with ints excludes the upper bound, so m_key is 1..3 and m_bg is 1..11; key
-		// 4 and bg 12 are never drawn here.
-		m_key   = UnityEngine.Random.Range(1,4);
-		m_bg    = UnityEngine.Random.Range(1,12);
+		// Random.Range with ints excludes the upper bound, so m_key is 1..4 and m_bg is 1..12.
+		m_key   = UnityEngine.Random.Range(1,5);
+		m_bg    = UnityEngine.Random.Range(1,13);
 
 
 		string b,k;
