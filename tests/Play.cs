@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts a scene from the example's builders on a fresh engine and runs it by frames.</summary>
+static class Play
+{
+	public const float Frame = 0.02f;
+
+	/// <summary>Clears the engine and the game's statics, as a new run of the player does.</summary>
+	public static void Load(string scene, int seed = 1)
+	{
+		EngineHost.Reset();
+		foreach (Type type in typeof(UICalling).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+		{
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			type.TypeInitializer?.Invoke(null, null);
+		}
+		Scenes.Register();
+		UnityEngine.Random.InitState(seed);
+		EngineHost.LoadScene(scene);
+	}
+
+	public static void Seconds(float seconds)
+	{
+		for (int i = (int)Math.Round(seconds / Frame); i > 0; i--) EngineHost.Step(Frame);
+	}
+
+	public static void Key(KeyCode key)
+	{
+		EngineHost.PressKey(key);
+		EngineHost.Step(Frame);
+	}
+
+	public static void Click(string name)
+	{
+		GameObject.Find(name).SendMessage("OnClick");
+		EngineHost.Step(Frame);
+	}
+
+	public static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectOfType(typeof(T)); }
+
+	public static GameObject Spawn(string prefab, float x, float y)
+	{
+		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab), new Vector3(x, y, 0), Quaternion.identity);
+	}
+}
