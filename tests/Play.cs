@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -11,16 +12,17 @@ static class Play
 {
 	public const float Frame = 0.02f;
 
-	/// <summary>Clears the engine and the game's statics, as a new run of the player does.</summary>
+	static Dictionary<FieldInfo, object> statics;
+
+	/// <summary>Clears the engine and puts the game's statics back as they start, as a new run of the player does.</summary>
 	public static void Load(string scene, int seed = 1)
 	{
 		EngineHost.Reset();
-		foreach (Type type in typeof(UICalling).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-		{
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		if (statics == null)
+			statics = typeof(UICalling).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+		foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue(null, field.Value);
 		Scenes.Register();
 		UnityEngine.Random.InitState(seed);
 		EngineHost.LoadScene(scene);

@@ -1,0 +1,166 @@
+using UnityEngine;
+using Xunit;
+
+public class LandTests
+{
+	static UICalling UC { get { return GM.Me().UC; } }
+
+	static Transform Player { get { return GM.Me().GL.player; } }
+
+	[Fact]
+	public void J4_RunScrollsTheLayersSpawnsGroundInOrderAndJumpsOnlyFromTheGround()
+	{
+		Play.Load("Level_01");
+		Play.Seconds(1);
+		Assert.Equal(-5, GameObject.Find("GroundMain").transform.position.x, 2);
+		Assert.Equal(-4, GameObject.Find("Back").transform.position.x, 2);
+		Assert.Equal(-3.5f, GameObject.Find("Back2").transform.position.x, 2);
+
+		Assert.NotNull(GameObject.Find("Map_block_1(Clone)"));
+		Assert.Null(GameObject.Find("Map_block_2(Clone)"));
+		Play.Seconds(3.2f);
+		Assert.Null(GameObject.Find("Map_block_0(Clone)"));
+		Assert.InRange(GameObject.Find("Map_block_2(Clone)").transform.position.x, 19.9f, 20.6f);
+		Assert.Equal(3, GM.Me().GL.ic.mapNum);
+
+		Rigidbody2D body = Player.GetComponent<Rigidbody2D>();
+		Player.position = new Vector3(2.61f, 3, 0);
+		Play.Key(KeyCode.Space);
+		Assert.Equal(0, body.velocity.y);
+		Player.position = new Vector3(2.61f, -0.5f, 0);
+		Play.Seconds(0.1f);
+		Play.Key(KeyCode.Space);
+		Assert.Equal(Mathf.Sqrt(6 * 9.81f), body.velocity.y, 3);
+	}
+
+	[Fact]
+	public void J4_GroundEndsWhenTheSequenceIsUsedUp()
+	{
+		Play.Load("Level_01");
+		InstenceControl ic = GM.Me().GL.ic;
+		int blocks = GameObject.Find("MapParent").transform.childCount;
+		ic.mapNum = ic.arrey.mapArray().Length;
+		ic.InstanceMap(40);
+		Assert.Equal(blocks, GameObject.Find("MapParent").transform.childCount);
+		Assert.Equal(23, ic.mapNum);
+	}
+
+	/// <summary>A coin beside the player for one frame.</summary>
+	static void Coin()
+	{
+		GameObject coin = new GameObject("Coin");
+		coin.transform.position = Player.position + new Vector3(1, 0, 0);
+		coin.AddComponent<CoinControl>();
+		EngineHost.Step(Play.Frame);
+		Object.Destroy(coin);
+	}
+
+	[Fact]
+	public void J5_CoinsAddScoreAndPowerTipAtEachHundredAndOfferTheScanAtTwoHundred()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		Coin();
+		Assert.Equal(1, GameManager.instance.currentPlayer.currScore);
+		Assert.Equal("1", UC._coinCount.text);
+		Assert.Equal(1, UC.power);
+		Assert.Equal(1 / 12f, Singleton<UILevel1Common>.Instance.bar.fillAmount, 3);
+		Assert.True(UC._coinSound.isPlaying);
+
+		UC._goldx2.GoldX2SkillControl();
+		Coin();
+		Assert.Equal(3, GameManager.instance.currentPlayer.currScore);
+		UC.power = 12;
+		Coin();
+		Assert.Equal(12, UC.power);
+
+		GameManager.instance.currentPlayer.currScore = 98;
+		Coin();
+		Assert.Equal("You have earned 100 coins!", TipsPanel.instance.message.text);
+		Assert.True(TipsPanel.instance.gameObject.activeSelf);
+		Assert.False(UC.showWinBtn.activeSelf);
+		GameManager.instance.currentPlayer.currScore = 198;
+		Coin();
+		Assert.True(UC.showWinBtn.activeSelf);
+		Assert.True(GameManager.instance.currentPlayer.isShowWin);
+	}
+
+	[Fact]
+	public void J6_SprintSpendsAFullBarAndCarriesThePlayerForward()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		UC.power = 11;
+		Play.Key(KeyCode.A);
+		Assert.NotEqual(4, GM.Me().NPC.flag);
+
+		UC.power = 12;
+		Singleton<UILevel1Common>.Instance.Level1BarUp(12);
+		Play.Key(KeyCode.A);
+		Assert.Equal(4, GM.Me().NPC.flag);
+		Assert.Equal(0, UC.power);
+		Assert.Equal(0, Singleton<UILevel1Common>.Instance.bar.fillAmount);
+		Assert.False(Player.GetComponent<BoxCollider2D>().enabled);
+		Play.Seconds(0.02f);
+		Assert.True(GM.Me().GL.sprint_Halo.activeSelf);
+
+		float start = Player.position.x, furthest = start;
+		for (int i = 0; i < 100 && !Player.GetComponent<BoxCollider2D>().enabled; i++)
+		{
+			Play.Seconds(0.02f);
+			furthest = Mathf.Max(furthest, Player.position.x);
+		}
+		Assert.True(furthest > start + 5.5f);
+		Assert.False(GM.Me().GL.sprint_Halo.activeSelf);
+		Play.Seconds(2);
+		Assert.True(Player.position.x < furthest - 3);
+	}
+
+	[Fact]
+	public void J7_AHitCostsTwoCoinsToContinueAndAfterAFailedScanEndsTheTurn()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		GameManager.instance.currentPlayer.currScore = 10;
+		Play.Spawn("Land/Map_block_5", Player.position.x, Player.position.y + 0.5f);
+		Play.Seconds(0.04f);
+		Assert.False(UC.alive);
+		Assert.True(GM.Me().GL.player_anim.GetBool("Die"));
+		Assert.True(GameObject.Find("DieARLoad") != null);
+		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
+
+		TipsPanel.instance.button.SendMessage("OnClick");
+		Assert.Equal(8, GameManager.instance.currentPlayer.currScore);
+		Assert.False(TipsPanel.instance.gameObject.activeSelf);
+		Play.Seconds(0.6f);
+		Assert.True(GM.Me().GL.whiteBall.activeSelf);
+		UC._resurrection.SendMessage("WhiteBallControl");
+		Assert.True(UC.alive);
+		Assert.Equal(new Vector3(2.61f, 3.1f, 0), Player.position);
+		Assert.True(GM.Me().GL.Invincible_Halo.activeSelf);
+		Assert.True(GM.Me().CG.bgSound.isPlaying);
+		Play.Seconds(0.04f);
+		Assert.False(GM.Me().GL.whiteBall.activeSelf);
+		Play.Seconds(2.1f);
+		Assert.False(GM.Me().GL.Invincible_Halo.activeSelf);
+
+		UC.ARDefeat();
+		Play.Spawn("Land/Map_block_5", Player.position.x, Player.position.y + 0.5f);
+		Play.Seconds(0.04f);
+		PlayerEndPanel end = PlayerEndManager.Instance.instance;
+		Assert.True(end.gameObject.activeSelf);
+		Assert.Equal("SORRY!", end.title.text);
+		Assert.Equal(2, GameManager.instance.currentPlayer.color);
+	}
+
+	[Fact]
+	public void J4_PauseIsRefusedWhileDead()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		UC.alive = false;
+		Play.Click("Pause");
+		Assert.False(UC.b_Pause);
+		Assert.False(UC._pausePanel.gameObject.activeSelf);
+	}
+}
