@@ -691,7 +691,7 @@ public static class Scenes
 			case 10: zone.AddComponent<EmptyStatControl>(); break;
 		}
 		int coins = n == 4 || n == 6 ? 14 : 2;
-		for (int i = 0; i < coins; i++) Obj("Coin", block, 7 + i * 0.5f, n == 1 ? 2 : -0.5f).AddComponent<Tutorial_CoinControl>();
+		for (int i = 0; i < coins; i++) Obj("Coin", block, 7 + i * 0.5f, -0.5f).AddComponent<Tutorial_CoinControl>();
 		if (n == 2)
 			for (int i = 0; i < 2; i++) Tagged("Step" + i, block, 9 + i * 4, i, "Terrain1", 2, 1).layer = LayerMask.NameToLayer("Ground");
 		return block;

@@ -33,6 +33,13 @@ static class Play
 		for (int i = (int)Math.Round(seconds / Frame); i > 0; i--) EngineHost.Step(Frame);
 	}
 
+	/// <summary>Runs frames until the condition holds, for at most the given time.</summary>
+	public static void Until(Func<bool> condition, float seconds)
+	{
+		for (int i = (int)Math.Round(seconds / Frame); i > 0 && !condition(); i--) EngineHost.Step(Frame);
+		Assert.True(condition());
+	}
+
 	public static void Key(KeyCode key)
 	{
 		EngineHost.PressKey(key);

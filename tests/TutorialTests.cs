@@ -1,0 +1,71 @@
+using UnityEngine;
+using Xunit;
+
+public class TutorialTests
+{
+	static Tutorial_GaMeSceneControl Lesson { get { return Singleton<Tutorial_GaMeSceneControl>.Instance; } }
+
+	static TutorialCube Cube { get { return Singleton<TutorialCube>.Instance; } }
+
+	[Fact]
+	public void J15_TutorialLessonsAdvanceFromCoinToJumpsToQuickFallAndEndInTheWinPanel()
+	{
+		Play.Load("Tutorial");
+		Transform player = Singleton<Tutorial_GameObjectList>.Instance.player;
+		Play.Until(() => Cube.panels[0].activeSelf, 1);
+		Assert.Equal(1, Lesson.state);
+		Play.Until(() => Lesson.state == 2, 2);
+		Assert.False(Cube.panels[0].activeSelf);
+		Assert.True(Cube.rightMark.activeSelf);
+
+		Play.Until(() => Lesson.state == 3, 10);
+		Play.Until(() => Cube.panels[1].activeSelf, 10);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(1);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(0.02f);
+		Assert.Equal(4, Lesson.state);
+		Assert.False(Cube.panels[1].activeSelf);
+
+		Play.Until(() => Cube.panels[2].activeSelf, 10);
+		Play.Key(KeyCode.Q);
+		Assert.False(Cube.panels[2].activeSelf);
+		Play.Spawn("Tutorial/Map_block_10", player.position.x, -3);
+		player.position = new Vector3(player.position.x, -1.2f, 0);
+		Play.Seconds(0.04f);
+		player.position = new Vector3(player.position.x, -4.2f, 0);
+		Play.Seconds(0.06f);
+		Assert.Equal(5, Lesson.state);
+
+		Play.Spawn("Tutorial/Map_block_9", player.position.x - 6, 0);
+		Play.Seconds(0.04f);
+		Tutorial_UICalling ui = Singleton<Tutorial_UICalling>.Instance;
+		Assert.False(ui.alive);
+		Assert.True(ui._winPanel.gameObject.activeSelf);
+		Play.Click("NextLevel");
+		Assert.Equal("LoadingTest", EngineHost.SceneName);
+	}
+
+	[Fact]
+	public void J15_PausedSprintLessonResumesOnlyWithAFullBar()
+	{
+		Play.Load("Tutorial");
+		EngineHost.Step(Play.Frame);
+		Tutorial_UICalling ui = Singleton<Tutorial_UICalling>.Instance;
+		Transform player = Singleton<Tutorial_GameObjectList>.Instance.player;
+		Play.Spawn("Tutorial/Map_block_7", player.position.x - 4, 0);
+		Play.Seconds(0.04f);
+		Assert.True(ui.b_Pause);
+		Assert.True(Cube.panels[4].activeSelf);
+		ui.power = 11;
+		Play.Key(KeyCode.A);
+		Assert.True(ui.b_Pause);
+		ui.power = 12;
+		Play.Key(KeyCode.A);
+		Assert.False(ui.b_Pause);
+		Assert.True(Lesson.sprint2Finish);
+		Assert.Equal(0, ui.power);
+		Assert.False(Cube.panels[4].activeSelf);
+		Assert.True(Singleton<Tutorial_GameObjectList>.Instance.sprint_Halo.activeSelf);
+	}
+}

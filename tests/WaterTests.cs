@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+
+public class WaterTests
+{
+	static UICalling UC { get { return GM.Me().UC; } }
+
+	static GameObject Player { get { return GM.Me().L2GL.Player; } }
+
+	/// <summary>A level 2 block placed so that its child NAME stands on the player.</summary>
+	static GameObject SpawnAtPlayer(int block, string name)
+	{
+		GameObject spawned = Play.Spawn("Water/Level2_Map_block_" + block, 0, 0);
+		Vector3 offset = spawned.transform.Find(name).localPosition;
+		spawned.transform.position = Player.transform.position - offset;
+		return spawned;
+	}
+
+	[Fact]
+	public void J14_SwimUpDiveRideAWaveAndGetBitten()
+	{
+		Play.Load("Level_02");
+		EngineHost.Step(Play.Frame);
+		Rigidbody2D body = Player.GetComponent<Rigidbody2D>();
+		Play.Key(KeyCode.Space);
+		Assert.Equal(350, body.velocity.y);
+
+		Play.Key(KeyCode.Q);
+		Play.Seconds(1);
+		Assert.InRange(Player.transform.position.y, -2.5f, -2);
+		Assert.NotEqual(2, GM.Me().L2PC.flag);
+
+		SpawnAtPlayer(4, "Wave").transform.Translate(new Vector3(0, 1, 0));
+		Play.Seconds(0.04f);
+		Assert.True(Waves_Control.is_wave);
+		Assert.Equal(15, GM.Me().L2GS.back_moveSpeed);
+		Assert.Equal(GameObject.Find("Wave").transform.position.y, Player.transform.position.y);
+		Play.Seconds(0.7f);
+		Assert.False(Waves_Control.is_wave);
+		Assert.Equal(5, GM.Me().L2GS.back_moveSpeed);
+
+		SpawnAtPlayer(2, "Piranha");
+		Play.Seconds(0.04f);
+		Assert.True(GM.Me().L2GL.Bitting_Fish.activeSelf);
+		Assert.True(Level_02_PlayerStirck.Piranha_Fish_bite);
+		Play.Seconds(3);
+		Assert.False(GM.Me().L2GL.Bitting_Fish.activeSelf);
+		Assert.False(Level_02_PlayerStirck.Piranha_Fish_bite);
+	}
+
+	[Fact]
+	public void J14_AnObstacleThenTwoGroundContactsFailTheTurn()
+	{
+		Play.Load("Level_02");
+		EngineHost.Step(Play.Frame);
+		SpawnAtPlayer(6, "Coral");
+		Play.Seconds(0.04f);
+		Assert.False(UC.alive);
+		Assert.False(GameObject.FindWithTag("Obstacle").GetComponent<BoxCollider2D>().enabled);
+		GameObject ground = SpawnAtPlayer(1, "Ground");
+		Play.Seconds(0.04f);
+		Assert.True(GM.Me().L2GL.PlayerAnim.GetBool("Die"));
+		ground.transform.position = new Vector3(0, -20, 0);
+		Play.Seconds(0.04f);
+		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
+	}
+}
