@@ -250,7 +250,7 @@ public static class Scenes
 		PlayerEndPanel panel = root.AddComponent<PlayerEndPanel>();
 		panel.tips = new[] { "Move forward 1 step", "Move forward 2 steps", "Move forward 3 steps", "Move forward 4 steps",
 			"Move forward 5 steps", "Move forward 6 steps", "Move back 1 step", "Move back 2 steps", "Move back 3 steps",
-			"Move back 4 steps", "Stay where you are", "Stay where you are", "Next: the swim level", "Next: the land level" };
+			"Move back 4 steps", "Stay where you are", "Stay where you are", "Next: the land level", "Next: the swim level" };
 		panel.label = Label("label", root);
 		panel.coins = Label("coins", root);
 		panel.head = Obj("head", root).AddComponent<UISprite>();

@@ -70,6 +70,21 @@ public class TurnTests
 	}
 
 	[Fact]
+	public void J11_AWinShortOfTwoHundredCoinsTipsAndGoesToTheNextLevel()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		GameManager.instance.currentPlayer.currScore = 50;
+		UC.showWin();
+		Assert.True(End.gameObject.activeSelf);
+		Assert.Equal("Next: the swim level", End.moveLabel.text);
+		Play.Click("NextPlayer");
+		Assert.Equal("Prepare", EngineHost.SceneName);
+		Assert.Equal("Level_02", GameManager.instance.players[0].currLevel);
+		Assert.Equal(2, GameManager.instance.currentPlayer.color);
+	}
+
+	[Fact]
 	public void J11_LastCoinShowsTheWinTipsWhenTheWinIsDue()
 	{
 		Play.Load("Level_01");
