@@ -46,8 +46,8 @@ public class BuleControl : MonoBehaviour {
 
 
 
-		// Any scene other than Level_01 uses the level-two list's audio source.
-		if(GM.Me().UC.sceneName == "Level_01")
+		// The land levels use the level one list's audio source, as the other companions do.
+		if(GM.Me().UC.sceneName == "Level_01" || GM.Me().UC.sceneName == "Level_03" || GM.Me().UC.sceneName == "Level_04")
 		{
 			GM.Me().GL.destoryAudio.Play();
 		}

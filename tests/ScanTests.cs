@@ -226,4 +226,23 @@ public class ScanTests
 		Assert.Equal("Level_02", GameManager.instance.players[0].currLevel);
 		Assert.Equal(2, GameManager.instance.currentPlayer.color);
 	}
+
+	[Fact]
+	public void J9_EveryCompanionBreaksTheRockAndLeavesOnALaterLandLevel()
+	{
+		for (int companion = 1; companion <= 4; companion++)
+		{
+			Play.Load("Level_03");
+			EngineHost.Step(Play.Frame);
+			Play.Spawn("Land/Map_block_3", 50, 0);
+			EngineHost.Step(Play.Frame);
+			ScanCommon._Character = companion;
+			UC.CharactorChange();
+			GameObject.Find("CharacterParent").transform.GetChild(0).gameObject.SendMessage("MalinHitRock");
+			Assert.True(UC.Obstacle.GetComponent<Animator>().GetBool("BreackRock"));
+			Assert.True(GM.Me().GL.destoryAudio.isPlaying);
+			Play.Seconds(2.1f);
+			Assert.Equal(0, GameObject.Find("CharacterParent").transform.childCount);
+		}
+	}
 }
