@@ -351,6 +351,15 @@ public static class Scenes
 
 	static GameObject Halo(string name, GameObject player) { return Obj(name, player, 0, 0, false); }
 
+	/// <summary>The sprint's halo: a trigger round the player whose script clears what it touches.</summary>
+	static GameObject DashHalo<T>(string name, GameObject player) where T : Component
+	{
+		GameObject halo = Halo(name, player);
+		Box(halo, 1.5f, 1.5f, true);
+		halo.AddComponent<T>();
+		return halo;
+	}
+
 	// ---------------------------------------------------------------- land levels (Level_01, Level_03, Level_04)
 
 	static void Land(string sceneName, string nextLevel)
@@ -381,9 +390,7 @@ public static class Scenes
 		gl.groundCheck = Obj("groundCheck", player, -0.3f, -0.6f).transform;
 		gl.groundCheck2 = Obj("groundCheck2", player, 0, -0.6f).transform;
 		gl.groundCheck3 = Obj("groundCheck3", player, 0.3f, -0.6f).transform;
-		gl.sprint_Halo = Halo("sprint_Halo", player);
-		Box(gl.sprint_Halo, 1.5f, 1.5f, true);
-		gl.sprint_Halo.AddComponent<PowerdashStrickControl>();
+		gl.sprint_Halo = DashHalo<PowerdashStrickControl>("sprint_Halo", player);
 		gl.Super_sprint_Halo = Halo("Super_sprint_Halo", player);
 		gl.Invincible_Halo = Halo("Invincible_Halo", player);
 		ColliderControl collider = player.AddComponent<ColliderControl>();
@@ -535,9 +542,7 @@ public static class Scenes
 		gl.Player = player;
 		gl.player = player.transform;
 		gl.PlayerAnim = player.GetComponent<Animator>();
-		gl.Super_sprint_Halo = Halo("Super_sprint_Halo", player);
-		Box(gl.Super_sprint_Halo, 1.5f, 1.5f, true);
-		gl.Super_sprint_Halo.AddComponent<Level_2_PowerdashStrickControl>();
+		gl.Super_sprint_Halo = DashHalo<Level_2_PowerdashStrickControl>("Super_sprint_Halo", player);
 		gl.Invincible_Halo = Halo("Invincible_Halo", player);
 		gl.Bitting_Fish = Halo("Bitting_Fish", player);
 		gl.Bitting_Fish_2 = Halo("Bitting_Fish_2", player);
@@ -642,9 +647,7 @@ public static class Scenes
 		gl.groundCheck = Obj("groundCheck", player, -0.3f, -0.6f).transform;
 		gl.groundCheck2 = Obj("groundCheck2", player, 0, -0.6f).transform;
 		gl.groundCheck3 = Obj("groundCheck3", player, 0.3f, -0.6f).transform;
-		gl.sprint_Halo = Halo("sprint_Halo", player);
-		Box(gl.sprint_Halo, 1.5f, 1.5f, true);
-		gl.sprint_Halo.AddComponent<Tutorial_PowerdashStrickControl>();
+		gl.sprint_Halo = DashHalo<Tutorial_PowerdashStrickControl>("sprint_Halo", player);
 		player.AddComponent<Tutorial_ColliderControl>();
 		gl.player_source = gmObj.AddComponent<AudioSource>();
 		gl.stone_source = gmObj.AddComponent<AudioSource>();

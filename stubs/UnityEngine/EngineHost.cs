@@ -365,7 +365,7 @@ namespace UnityEngine
 
 		static void Contacts()
 		{
-			List<BoxCollider2D> boxes = Live().OfType<BoxCollider2D>().Where(b => b.enabled).ToList();
+			List<BoxCollider2D> boxes = Boxes().ToList();
 			HashSet<(BoxCollider2D, BoxCollider2D)> now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)

@@ -186,8 +186,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
