@@ -94,11 +94,10 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Ground(GameObject block, string tag, float y)
+	/// <summary>A block's solid floor; raised terrain that a quick fall drops through is tagged Terrain1 instead.</summary>
+	static void Ground(GameObject block, float y, float x = 0, float width = 20.57f)
 	{
-		GameObject ground = Tagged("Ground", block, 0, y, tag, 20.57f, 2);
-		ground.layer = LayerMask.NameToLayer("Ground");
-		return ground;
+		Tagged("Ground", block, x, y, "Ground", width, 2).layer = LayerMask.NameToLayer("Ground");
 	}
 
 	/// <summary>What the inspector does: sets a field by name.</summary>
@@ -449,12 +448,17 @@ public static class Scenes
 		ui.scanBtn = uiRoot.transform.Find("TreeSkillARLoad").gameObject;
 	}
 
-	/// <summary>Ground with coins; some blocks add a rock encounter, an obstacle, a scenery item or the finish flag.</summary>
+	/// <summary>Ground with coins; block 4 has a gap over the water, and some blocks add a rock encounter, an obstacle, a scenery item or the finish flag.</summary>
 	static GameObject LandBlock(int n)
 	{
 		GameObject block = Obj("Map_block_" + n);
 		block.AddComponent<GroundInstance>();
-		Ground(block, "Terrain1", -2);
+		if (n == 4)
+		{
+			Ground(block, -2, -5.9f, 8.77f);
+			Ground(block, -2, 5.9f, 8.77f);
+		}
+		else Ground(block, -2);
 		for (int i = 0; i < 3; i++) Obj("Coin", block, 6 + i, -0.5f).AddComponent<CoinControl>();
 		switch (n)
 		{
@@ -483,8 +487,8 @@ public static class Scenes
 				path.AddComponent<FallingPathControl>();
 				break;
 			case 8:
-				GameObject mushroom = Obj("MushRoom", block, 0, -1.5f);
-				Box(mushroom, 1, 1);
+				GameObject mushroom = Obj("MushRoom", block, 0, -2.5f);
+				Box(mushroom, 1, 1).offset = new Vector2(0, 1);
 				mushroom.AddComponent<MushRoomStickControl>().mushRoomanim = mushroom.AddComponent<Animator>();
 				break;
 			case 9:
@@ -497,7 +501,7 @@ public static class Scenes
 				break;
 			case 11:
 				GameObject hood = Tagged("CircleHood", block, 0, -0.5f, "Obstacle1", 1, 1);
-				hood.AddComponent<Rigidbody2D>().isKinematic = true;
+				hood.AddComponent<Rigidbody2D>();
 				hood.AddComponent<CircleHoodControl>();
 				break;
 			case 12:
@@ -576,12 +580,13 @@ public static class Scenes
 		ui.scanBtn = uiRoot.transform.Find("TreeSkillARLoad").gameObject;
 	}
 
-	/// <summary>Sea floor with coins; some blocks add a fish, a wave, a rock encounter, an obstacle, an item or the flag.</summary>
+	/// <summary>Sea floor with coins; some blocks add a fish, a wave, a rock encounter, an obstacle, an item or the flag.
+	/// The floor lies ahead of the block's origin, so that the floors of the blocks Level_02_Ground lays meet under the swimmer.</summary>
 	static GameObject WaterBlock(int n)
 	{
 		GameObject block = Obj("Level2_Map_block_" + n);
 		block.AddComponent<Level_02_Ground>();
-		Ground(block, "Ground", -5);
+		Ground(block, -5, 15);
 		for (int i = 0; i < 3; i++) Obj("Coin", block, 8 + i, 0).AddComponent<CoinControl>();
 		switch (n)
 		{
@@ -677,7 +682,7 @@ public static class Scenes
 	{
 		GameObject block = Obj("Map_block_" + n);
 		block.AddComponent<Tutorial_GroundIn>();
-		Ground(block, "Terrain1", -2);
+		Ground(block, -2);
 		GameObject zone = Obj("Zone", block, 4, 0);
 		Box(zone, 1, 6, true);
 		switch (n)

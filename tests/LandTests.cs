@@ -24,13 +24,44 @@ public class LandTests
 		Assert.Equal(3, GM.Me().GL.ic.mapNum);
 
 		Rigidbody2D body = Player.GetComponent<Rigidbody2D>();
-		Player.position = new Vector3(2.61f, 3, 0);
-		Play.Key(KeyCode.Space);
-		Assert.Equal(0, body.velocity.y);
-		Player.position = new Vector3(2.61f, -0.5f, 0);
-		Play.Seconds(0.1f);
 		Play.Key(KeyCode.Space);
 		Assert.Equal(Mathf.Sqrt(6 * 9.81f), body.velocity.y, 3);
+		Play.Seconds(0.3f);
+		Assert.True(Player.position.y > 1);
+		float rising = body.velocity.y;
+		Play.Key(KeyCode.Space);
+		Assert.True(body.velocity.y < rising);
+		Play.Key(KeyCode.Q);
+		EngineHost.Step(Play.Frame);
+		Assert.Equal(-15, body.velocity.y);
+		Play.Until(() => GM.Me().NPC.flag == 1, 1);
+		Assert.Equal(-0.5f, Player.position.y, 2);
+	}
+
+	/// <summary>A turn that starts at sequence entry 4: the gap over the water, then the stone.</summary>
+	static void LoadAtTheGap()
+	{
+		Play.Load("Level_01");
+		GameManager.instance.currentPlayer.mapBlock = 4;
+		EngineHost.LoadScene("Level_01");
+	}
+
+	[Fact]
+	public void J4_JumpsClearTheGapAndTheStoneAndTheGapDropsAWalkerIntoTheWater()
+	{
+		LoadAtTheGap();
+		Play.Seconds(2.9f);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(4.1f);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(2);
+		Assert.True(UC.alive);
+		Assert.Equal(-0.5f, Player.position.y, 2);
+
+		LoadAtTheGap();
+		Play.Until(() => !UC.alive, 6);
+		Assert.True(Player.position.y <= -6);
+		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
 	}
 
 	[Fact]

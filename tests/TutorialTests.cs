@@ -21,21 +21,21 @@ public class TutorialTests
 		Play.Until(() => Lesson.state == 3, 10);
 		Play.Until(() => Cube.panels[1].activeSelf, 10);
 		Play.Key(KeyCode.Space);
-		Play.Seconds(1);
+		Play.Seconds(0.1f);
+		Play.Until(() => Singleton<Tutorial_NewPlayerControl>.Instance.flag == 1, 2);
 		Play.Key(KeyCode.Space);
 		Play.Seconds(0.02f);
 		Assert.Equal(4, Lesson.state);
 		Assert.False(Cube.panels[1].activeSelf);
 
 		Play.Until(() => Cube.panels[2].activeSelf, 10);
+		Play.Seconds(1.6f);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(0.3f);
 		Play.Key(KeyCode.Q);
 		Assert.False(Cube.panels[2].activeSelf);
-		Play.Spawn("Tutorial/Map_block_10", player.position.x, -3);
-		player.position = new Vector3(player.position.x, -1.2f, 0);
-		Play.Seconds(0.04f);
-		player.position = new Vector3(player.position.x, -4.2f, 0);
-		Play.Seconds(0.06f);
-		Assert.Equal(5, Lesson.state);
+		Assert.Equal(4, Lesson.state);
+		Play.Until(() => Lesson.state == 5, 1);
 
 		Play.Spawn("Tutorial/Map_block_9", player.position.x - 6, 0);
 		Play.Seconds(0.04f);

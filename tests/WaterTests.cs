@@ -21,14 +21,20 @@ public class WaterTests
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
-		Rigidbody2D body = Player.GetComponent<Rigidbody2D>();
 		Play.Key(KeyCode.Space);
-		Assert.Equal(350, body.velocity.y);
-
-		Play.Key(KeyCode.Q);
+		Play.Seconds(0.3f);
+		float top = Player.transform.position.y;
+		Assert.True(top > 0.5f);
 		Play.Seconds(1);
-		Assert.InRange(Player.transform.position.y, -2.5f, -2);
-		Assert.NotEqual(2, GM.Me().L2PC.flag);
+		Assert.True(Player.transform.position.y < top - 1);
+
+		Play.Key(KeyCode.Space);
+		Play.Seconds(0.3f);
+		top = Player.transform.position.y;
+		Play.Key(KeyCode.Q);
+		Assert.Equal(2, GM.Me().L2PC.flag);
+		Play.Until(() => GM.Me().L2PC.flag != 2, 1);
+		Assert.True(Player.transform.position.y <= top - 2);
 
 		SpawnAtPlayer(4, "Wave").transform.Translate(new Vector3(0, 1, 0));
 		Play.Seconds(0.04f);
@@ -57,11 +63,9 @@ public class WaterTests
 		Play.Seconds(0.04f);
 		Assert.False(UC.alive);
 		Assert.False(GameObject.FindWithTag("Obstacle").GetComponent<BoxCollider2D>().enabled);
-		GameObject ground = SpawnAtPlayer(1, "Ground");
-		Play.Seconds(0.04f);
-		Assert.True(GM.Me().L2GL.PlayerAnim.GetBool("Die"));
-		ground.transform.position = new Vector3(0, -20, 0);
-		Play.Seconds(0.04f);
+		Play.Until(() => GM.Me().L2GL.PlayerAnim.GetBool("Die"), 2);
+		Assert.Null(GameObject.Find("TipsPanel(Clone)"));
+		Play.Until(() => GameObject.Find("TipsPanel(Clone)") != null, 1);
 		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the game engine (namespace UnityEngine): the built-in components the scripts use.
-// Nothing is drawn, played or simulated; each keeps its values, and boxes report their contacts.
+// Nothing is drawn or played; each keeps its values, bodies fall and are stopped by solid boxes
+// (EngineHost.Physics), and boxes report their contacts.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -33,7 +34,8 @@ namespace UnityEngine
 		public bool isKinematic;
 		public float gravityScale = 1;
 
-		public void AddForce(Vector2 force) { velocity += force; }
+		/// <summary>A force over one frame on a body of mass 1.</summary>
+		public void AddForce(Vector2 force) { velocity += new Vector2(force.x * Time.deltaTime, force.y * Time.deltaTime); }
 	}
 
 	public class Collision2D
@@ -129,7 +131,10 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
+		/// <summary>A copy starts from its own, empty state.</summary>
+		internal void ClearState() { bools = new Dictionary<string, bool>(); }
 
 		public void SetBool(string name, bool value) { bools[name] = value; }
 

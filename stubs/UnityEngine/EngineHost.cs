@@ -1,6 +1,6 @@
 // Stand-in for the game engine (namespace UnityEngine): the host side that the engine itself plays.
-// It keeps the scene's objects, wakes and steps their scripts frame by frame, runs coroutines,
-// invokes and contact messages, and loads scenes from builders registered by name.
+// It keeps the scene's objects, wakes and steps their scripts frame by frame, moves the bodies,
+// runs coroutines, invokes and contact messages, and loads scenes from builders registered by name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -121,6 +121,7 @@ namespace UnityEngine
 					b.started = true;
 					Call(b, "Start", null);
 				}
+			Physics();
 			Contacts();
 			foreach (Behaviour b in Live()) if (b.started && b.enabled) Call(b, "Update", null);
 			foreach (Invocation i in invokes.ToList())
@@ -269,6 +270,7 @@ namespace UnityEngine
 				Component cc = (Component)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
 				cc.go = copy;
 				if (cc is Behaviour b) { b.awoken = b.started = b.enableSent = false; behaviours.Add(b); }
+				if (cc is Animator a) a.ClearState();
 				copy.components.Add(cc);
 				map[c] = cc;
 			}
@@ -357,6 +359,39 @@ namespace UnityEngine
 			try { scenes[name](); }
 			finally { building = false; }
 			foreach (GameObject g in scene.Skip(first).ToList()) if (!g.destroyed) Wake(g);
+		}
+
+		// ---------------------------------------------------------------- physics
+
+		/// <summary>The overlap a pushed-out box keeps, so that a body at rest keeps its contact.</summary>
+		const float Hair = 0.001f;
+
+		/// <summary>Non-kinematic bodies fall under gravity, move by their velocity and are pushed out of solid boxes.</summary>
+		static void Physics()
+		{
+			List<BoxCollider2D> solids = Boxes().Where(b => !b.isTrigger).ToList();
+			foreach (Rigidbody2D body in SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null && !r.isKinematic).ToList())
+			{
+				body.velocity.y -= 9.81f * body.gravityScale * Time.deltaTime;
+				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
+				foreach (BoxCollider2D own in solids.Where(b => BodyOf(b) == body))
+					foreach (BoxCollider2D other in solids.Where(b => BodyOf(b) != body))
+						PushOut(body, own.Bounds(), other.Bounds());
+			}
+		}
+
+		static Rigidbody2D BodyOf(BoxCollider2D box) { return box.gameObject.GetComponentInParent<Rigidbody2D>(); }
+
+		/// <summary>Moves the body out of the other box along the axis of least overlap and stops its motion into it.</summary>
+		static void PushOut(Rigidbody2D body, Rect own, Rect other)
+		{
+			if (!own.Overlaps(other)) return;
+			float left = own.xMax - other.xMin, right = other.xMax - own.xMin, down = own.yMax - other.yMin, up = other.yMax - own.yMin;
+			float x = Mathf.Min(left, right), y = Mathf.Min(down, up);
+			Vector3 move = x < y ? new Vector3(left < right ? -1 : 1, 0, 0) : new Vector3(0, down < up ? -1 : 1, 0);
+			body.transform.position += move * Mathf.Max(0, Mathf.Min(x, y) - Hair);
+			if (move.x * body.velocity.x < 0) body.velocity.x = 0;
+			if (move.y * body.velocity.y < 0) body.velocity.y = 0;
 		}
 
 		// ---------------------------------------------------------------- contacts
