@@ -227,6 +227,7 @@ public static class Scenes
 		ar._BlueCountDownLable = PulseLabel("BlueCountDownLable", ar._BlueCountDownPanel).gameObject;
 		ar._CountDownSound = root.AddComponent<AudioSource>();
 		Button("RedPlayTime", ar._ARUIRoot, ui, "RedPlayTime");
+		Button("BluePlayTime", ar._ARUIRoot, ui, "BluePlayTime");
 		List<string> keys = new List<string> { "key1", "key2", "key3", "key4", "endlineKey1", "endlineKey2", "endlineKey3", "endlineKey4", "endlineCombine" };
 		List<string> screens = new List<string> { "endlineBg" };
 		for (int i = 1; i <= 12; i++) screens.Add("bg" + i.ToString("00"));
@@ -315,8 +316,9 @@ public static class Scenes
 		uc.Character_Blue = Resources.Load("Character/Blue");
 		uc.Character_Green = Resources.Load("Character/Green");
 		uc.Character_Panada = Resources.Load("Character/Panada");
-		foreach (string method in new[] { "Pause", "Continue", "Restart", "NextLevel", "TreeSkillARLoad", "DieARLoad" })
-			Button(method, method == "Continue" || method == "Restart" ? uc._pausePanel.gameObject : uiRoot, uc, method);
+		foreach (string method in new[] { "Continue", "Restart", "TreeSkillARLoad" }) Button(method, uc._pausePanel.gameObject, uc, method);
+		foreach (string method in new[] { "Pause", "NextLevel", "DieARLoad" }) Button(method, uiRoot, uc, method);
+		uiRoot.transform.Find("DieARLoad").gameObject.SetActive(false);
 		uc._goldx2 = Obj("GoldX2Skill").AddComponent<GoldX2Skill>();
 		uc._resurrection = Obj("Resurrectionskills").AddComponent<Resurrectionskills>();
 		return uc;
@@ -339,13 +341,20 @@ public static class Scenes
 
 	static GameObject Player(GameObject scene, float x, float y)
 	{
-		GameObject player = Obj("Player", scene, x, y);
+		GameObject player = Front(Obj("Player", scene, x, y));
 		player.tag = "Player";
 		player.AddComponent<SpriteRenderer>();
 		player.AddComponent<Rigidbody2D>();
 		player.AddComponent<Animator>();
 		Box(player, 0.8f, 1);
 		return player;
+	}
+
+	/// <summary>Puts an object at z -3, the depth where PlayerManager keeps the player and where it picks things up.</summary>
+	static GameObject Front(GameObject g)
+	{
+		g.transform.localPosition = new Vector3(g.transform.localPosition.x, g.transform.localPosition.y, -3);
+		return g;
 	}
 
 	static GameObject Halo(string name, GameObject player) { return Obj(name, player, 0, 0, false); }
@@ -383,7 +392,8 @@ public static class Scenes
 		gl.camera2d = camera;
 		uc.camera2d = camera.gameObject;
 
-		GameObject player = Player(scene, 2.61f, -0.5f);
+		float x = sceneName == "Level_01" ? 2.61f : 3.35f;
+		GameObject player = Player(scene, x, -0.5f);
 		gl.player = player.transform;
 		gl.player_anim = player.GetComponent<Animator>();
 		gl.groundCheck = Obj("groundCheck", player, -0.3f, -0.6f).transform;
@@ -418,7 +428,7 @@ public static class Scenes
 		gl.Level1_wave = wave;
 		GameObject back = Obj("Back", scene);
 		GameObject back2 = Obj("Back2", scene);
-		gl.BackGround = back;
+		gl.BackGround = Obj("BackGround", scene);
 		gl.MiddleBackGroundParent = Obj("MiddleBackGroundParent", back);
 		gl.BackGroundParent = Obj("BackGroundParent", back2);
 		for (int i = 1; i <= 10; i++)
@@ -428,7 +438,7 @@ public static class Scenes
 		}
 		Tile<Back2GroundInstance>("BackGround_1").transform.parent = gl.BackGroundParent.transform;
 		Tile<BackGroundInstance>("MiddleBackGround_1").transform.parent = gl.MiddleBackGroundParent.transform;
-		gl.CharacterParent = uc.CharacterParent = Obj("CharacterParent", scene, 2.61f, -0.5f);
+		gl.CharacterParent = uc.CharacterParent = Obj("CharacterParent", scene, x, -0.5f);
 		gl.Character_Malin = uc.Character_Malin;
 		gl.Character_Blue = uc.Character_Blue;
 		gl.Character_Green = uc.Character_Green;
@@ -445,7 +455,7 @@ public static class Scenes
 		UILevel1Common ui = Obj("UILevel1Common", uiRoot).AddComponent<UILevel1Common>();
 		ui.bar = Obj("bar", ui.gameObject).AddComponent<UISprite>();
 		ui.bar.fillAmount = 0;
-		ui.scanBtn = uiRoot.transform.Find("TreeSkillARLoad").gameObject;
+		ui.scanBtn = uiRoot.transform.Find("PausePanel/TreeSkillARLoad").gameObject;
 	}
 
 	/// <summary>Ground with coins; block 4 has a gap over the water, and some blocks add a rock encounter, an obstacle, a scenery item or the finish flag.</summary>
@@ -459,7 +469,7 @@ public static class Scenes
 			Ground(block, -2, 5.9f, 8.77f);
 		}
 		else Ground(block, -2);
-		for (int i = 0; i < 3; i++) Obj("Coin", block, 6 + i, -0.5f).AddComponent<CoinControl>();
+		for (int i = 0; i < 3; i++) Front(Obj("Coin", block, 6 + i, -0.5f)).AddComponent<CoinControl>();
 		switch (n)
 		{
 			case 3:
@@ -532,7 +542,7 @@ public static class Scenes
 		gmObj.AddComponent<Level_02_PlayerControl>();
 		gmObj.AddComponent<Level_02_PlayerManager>();
 		gmObj.AddComponent<Level_2_gameControl>();
-		gmObj.AddComponent<Level_02_GameStart>();
+		gmObj.AddComponent<Level_02_GameStart>().back_moveSpeed = 5;
 
 		Level_02_GameObjectList gl = Obj("Level_02_GameObjectList").AddComponent<Level_02_GameObjectList>();
 		gl.ui_Root = uiRoot;
@@ -555,6 +565,7 @@ public static class Scenes
 		stirck.wudi = gl.Invincible_Halo;
 		stirck._StartPower = uiRoot.transform.Find("DieARLoad").gameObject;
 		Revival(scene, player);
+		uc.CharacterParent = Obj("CharacterParent", scene, 3.76f, 0);
 
 		gl.BackGroundBack = Obj("BackGroundBack", scene, 0, 0);
 		gl.BackGroundBack.AddComponent<Level_02_Back>();
@@ -577,7 +588,7 @@ public static class Scenes
 		UILevel2Common ui = Obj("UILevel2Common", uiRoot).AddComponent<UILevel2Common>();
 		ui.flyBar = Obj("flyBar", ui.gameObject).AddComponent<UISprite>();
 		ui.flyBar.fillAmount = 0;
-		ui.scanBtn = uiRoot.transform.Find("TreeSkillARLoad").gameObject;
+		ui.scanBtn = uiRoot.transform.Find("PausePanel/TreeSkillARLoad").gameObject;
 	}
 
 	/// <summary>Sea floor with coins; some blocks add a fish, a wave, a rock encounter, an obstacle, an item or the flag.
@@ -587,7 +598,7 @@ public static class Scenes
 		GameObject block = Obj("Level2_Map_block_" + n);
 		block.AddComponent<Level_02_Ground>();
 		Ground(block, -5, 15);
-		for (int i = 0; i < 3; i++) Obj("Coin", block, 8 + i, 0).AddComponent<CoinControl>();
+		for (int i = 0; i < 3; i++) Front(Obj("Coin", block, 8 + i, 0)).AddComponent<CoinControl>();
 		switch (n)
 		{
 			case 2:
@@ -595,12 +606,12 @@ public static class Scenes
 				piranha.AddComponent<Piranha_Fish_Control>().fish_anim = piranha.AddComponent<Animator>();
 				break;
 			case 3:
-				GameObject taipan = Tagged("Taipan", block, 0, -2, "Obstacle2", 1, 1, true);
+				GameObject taipan = Tagged("Taipan", block, 6, -2, "Obstacle2", 1, 1, true);
 				taipan.AddComponent<Rigidbody2D>().gravityScale = 0;
 				taipan.AddComponent<Taipan_Fish_Control>().Taipan_Fish_Anim = taipan.AddComponent<Animator>();
 				break;
 			case 4:
-				Box(Obj("Wave", block, 0, 2), 2, 8, true).gameObject.AddComponent<Waves_Control>();
+				Box(Obj("Wave", block, 6, 2), 2, 8, true).gameObject.AddComponent<Waves_Control>();
 				break;
 			case 5:
 				GameObject rock = Tagged("Rock", block, 0, -3, "Obstacle1", 1, 1);
@@ -608,7 +619,7 @@ public static class Scenes
 				rock.AddComponent<Level_02_MeetPlayer>();
 				break;
 			case 6:
-				Tagged("Coral", block, 0, -3, "Obstacle", 1, 2);
+				Tagged("Coral", block, 6, -3, "Obstacle", 1, 2);
 				break;
 			case 7:
 				Obj("Weed", block, 0, -3).AddComponent<Level_02_ItemControl>();
@@ -662,8 +673,9 @@ public static class Scenes
 
 		GameObject groundMain = Obj("GroundMain", scene);
 		gl.MapParent = Obj("MapParent", groundMain);
-		gl.BackGround = Obj("Back", scene);
+		Obj("Back", scene);
 		Obj("Back2", scene);
+		gl.BackGround = Obj("BackGround", scene);
 		for (int i = 1; i <= 10; i++) Set(gl, "Map_block_" + i, Resources.Load("Tutorial/Map_block_" + i));
 		GameObject first = (GameObject)Object.Instantiate(Resources.Load("Tutorial/Map_block_1"), Vector3.zero, Quaternion.identity);
 		first.transform.parent = gl.MapParent.transform;
@@ -699,7 +711,7 @@ public static class Scenes
 			case 10: zone.AddComponent<EmptyStatControl>(); break;
 		}
 		int coins = n == 4 || n == 6 ? 14 : 2;
-		for (int i = 0; i < coins; i++) Obj("Coin", block, 7 + i * 0.5f, -0.5f).AddComponent<Tutorial_CoinControl>();
+		for (int i = 0; i < coins; i++) Front(Obj("Coin", block, 7 + i * 0.5f, -0.5f)).AddComponent<Tutorial_CoinControl>();
 		if (n == 2)
 			for (int i = 0; i < 2; i++) Tagged("Step" + i, block, 9 + i * 4, i, "Terrain1", 2, 1).layer = LayerMask.NameToLayer("Ground");
 		return block;

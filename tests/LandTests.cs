@@ -144,7 +144,7 @@ public class LandTests
 		Assert.True(furthest > start + 5.5f);
 		Assert.False(GM.Me().GL.sprint_Halo.activeSelf);
 		Play.Seconds(2);
-		Assert.True(Player.position.x < furthest - 3);
+		Assert.InRange(Player.position.x, 2.4f, 2.61f);
 	}
 
 	[Fact]
@@ -167,7 +167,7 @@ public class LandTests
 		Assert.True(GM.Me().GL.whiteBall.activeSelf);
 		UC._resurrection.SendMessage("WhiteBallControl");
 		Assert.True(UC.alive);
-		Assert.Equal(new Vector3(2.61f, 3.1f, 0), Player.position);
+		Assert.Equal(new Vector3(2.61f, 3.1f, -3), Player.position);
 		Assert.True(GM.Me().GL.Invincible_Halo.activeSelf);
 		Assert.True(GM.Me().CG.bgSound.isPlaying);
 		Play.Seconds(0.04f);

@@ -7,6 +7,7 @@ public class PowerTests
 
 	static ScanCommon OpenPowerScan()
 	{
+		Play.Click("Pause");
 		Play.Click("TreeSkillARLoad");
 		Assert.False(UC.ui_Root.activeSelf);
 		Assert.False(UC.gameScene.activeSelf);
@@ -28,6 +29,7 @@ public class PowerTests
 		scanButton.SetActive(false);
 		first.ARIsWin(1);
 		Assert.True(UC.ui_Root.activeSelf);
+		Assert.False(UC.b_Pause);
 		Assert.True(GM.Me().GL.Invincible_Halo.activeSelf);
 		Assert.True(scanButton.activeSelf);
 		EngineHost.Step(Play.Frame);

@@ -35,11 +35,20 @@ public class ScanTests
 		}
 	}
 
-	[Fact]
-	public void J8_DeathScanOfThePowerCardRevives()
+	/// <summary>Death on the stone of block 5, which shows the death-scan button.</summary>
+	static void DieOnTheStone()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
+		Play.Spawn("Land/Map_block_5", GM.Me().GL.player.position.x, GM.Me().GL.player.position.y + 0.5f);
+		Play.Seconds(0.04f);
+		Assert.False(UC.alive);
+	}
+
+	[Fact]
+	public void J8_DeathScanOfThePowerCardRevives()
+	{
+		DieOnTheStone();
 		Play.Click("DieARLoad");
 		Assert.False(UC.ui_Root.activeSelf);
 		Assert.Equal("30", AR._BlueCountDownLable.GetComponent<UILabel>().text);
@@ -55,8 +64,7 @@ public class ScanTests
 	[Fact]
 	public void J8_PowerSceneCountdownRunningOutIsADefeat()
 	{
-		Play.Load("Level_01");
-		EngineHost.Step(Play.Frame);
+		DieOnTheStone();
 		Play.Click("DieARLoad");
 		Application.LoadLevelAdditive("ScanDieAr");
 		EngineHost.Step(Play.Frame);
