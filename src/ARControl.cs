@@ -366,9 +366,8 @@ public class ARControl : MonoBehaviour {
 		}
 
 		
-		// Height is width times texture width over height; a 480x240 texture at width 240 gives
-		// 240x480.
-		temp_bg.SetDimensions(width,(int)((float)temp_bgsprite.texture.width/(float)temp_bgsprite.texture.height*width));
+		// Height keeps the texture's proportions: a 480x240 texture at width 240 gives 240x120.
+		temp_bg.SetDimensions(width,(int)((float)temp_bgsprite.texture.height/(float)temp_bgsprite.texture.width*width));
 		temp_bg.sprite2D =temp_bgsprite;
 		
 		_AnimTarget.transform.FindChild("2D1_2").GetComponent<UI2DSprite>().sprite2D =Resources.Load<Sprite>(b);
@@ -509,12 +508,30 @@ public class ARControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Exits at once, only hiding the panel, so the blue countdown never ticks.
+	/// Counts down as the red one does; at zero the death scan is lost.
 	/// </summary>
 	IEnumerator BlueExecuteTimes(){
 		while(_leave>0){
-			_BlueCountDownPanel.SetActive(false);
-			yield break;
+			if(!stoptime){
+				_BlueCountDownPanel.SetActive(false);
+				break;
+			}
+			yield return new WaitForSeconds(1f);
+			
+			_leave-=1;
+			if(_leave<4){
+				_BlueCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= true;
+				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().enabled =true;
+				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().PlayForward();
+			}
+			if(_leave==0){
+				_BlueCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= false;
+				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().enabled =false;
+				_BlueCountDownPanel.SetActive(false);
+				SetPowerFailLevel();
+			}
+			_BlueCountDownLable.gameObject.GetComponent<UILabel>().text = _leave.ToString();
+			_CountDownSound.Play();
 		}
 	}
 	

@@ -62,6 +62,26 @@ public class ScanTests
 	}
 
 	[Fact]
+	public void J8_BlueCountdownRunningOutLosesTheDeathScan()
+	{
+		DieOnTheStone();
+		Play.Click("DieARLoad");
+		Play.Click("BluePlayTime");
+		UILabel blue = AR._BlueCountDownLable.GetComponent<UILabel>();
+		Play.Seconds(1);
+		Assert.Equal("29", blue.text);
+		Play.Seconds(26);
+		Assert.True(AR._BlueCountDownLable.GetComponent<TweenScale>().enabled);
+		Assert.False(UC.ui_Root.activeSelf);
+		Play.Seconds(3);
+		Assert.Equal("0", blue.text);
+		Assert.True(UC.ui_Root.activeSelf);
+		Assert.False(AR._ARUIRoot.activeSelf);
+		Assert.False(UC.alive);
+		Assert.True(TipsPanel.instance.gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void J8_PowerSceneCountdownRunningOutIsADefeat()
 	{
 		DieOnTheStone();
@@ -146,6 +166,8 @@ public class ScanTests
 			MeetRock();
 			int key = int.Parse(KeyCard.Substring(3));
 			bg12 |= BgCard == "bg12";
+			UI2DSprite bg = Panel("AnimationPanel_11").transform.Find("2D1_1").GetComponent<UI2DSprite>();
+			Assert.Equal(bg.width * bg.sprite2D.texture.height / bg.sprite2D.texture.width, bg.height);
 			if (seen[key]) continue;
 			seen[key] = true;
 			ARCamera.Show(BgCard);

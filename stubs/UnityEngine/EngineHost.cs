@@ -42,6 +42,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> nextKeys = new HashSet<KeyCode>();
 		static Touch[] nextTouches = new Touch[0];
 		static int frame;
+		static double clock;
 
 		/// <summary>The name of the scene loaded last (not counting additive loads).</summary>
 		public static string SceneName { get; private set; }
@@ -100,7 +101,7 @@ namespace UnityEngine
 			contacts.Clear();
 			PlayerPrefs.DeleteAll();
 			Input.Clear();
-			Time.time = 0; Time.deltaTime = 0; frame = 0;
+			Time.time = 0; Time.deltaTime = 0; frame = 0; clock = 0;
 			SceneName = null;
 			Random.InitState(0);
 		}
@@ -110,7 +111,8 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = deltaTime;
-			Time.time += deltaTime;
+			clock += deltaTime;
+			Time.time = (float)clock;
 			Input.Next(nextKeys, nextTouches);
 			nextKeys.Clear();
 			nextTouches = new Touch[0];
