@@ -54,6 +54,8 @@ public static class Scenes
 			int n = i;
 			EngineHost.RegisterPrefab("Back/BackGround_" + n, () => Tile<Back2GroundInstance>("BackGround_" + n));
 			EngineHost.RegisterPrefab("Back/MiddleBackGround_" + n, () => Tile<BackGroundInstance>("MiddleBackGround_" + n));
+			EngineHost.RegisterPrefab("Tutorial/BackGround_" + n, () => Tile<Tutorial_Back2GroundInstance>("BackGround_" + n));
+			EngineHost.RegisterPrefab("Tutorial/MiddleBackGround_" + n, () => Tile<Tutorial_BackGroundInstance>("MiddleBackGround_" + n));
 		}
 	}
 
@@ -652,6 +654,8 @@ public static class Scenes
 		gmObj.AddComponent<Tutorial_Player>();
 		gmObj.AddComponent<Tutorial_GaMeSceneControl>();
 		gmObj.AddComponent<Tutorial_InstenceC>();
+		gmObj.AddComponent<Tutorial_BackIn>();
+		gmObj.AddComponent<Tutorial_MiddleBackIn>();
 
 		Tutorial_GameObjectList gl = Obj("Tutorial_GameObjectList").AddComponent<Tutorial_GameObjectList>();
 		gl.ui_Root = uiRoot;
@@ -673,9 +677,16 @@ public static class Scenes
 
 		GameObject groundMain = Obj("GroundMain", scene);
 		gl.MapParent = Obj("MapParent", groundMain);
-		Obj("Back", scene);
-		Obj("Back2", scene);
+		gl.MiddleBackGroundParent = Obj("MiddleBackGroundParent", Obj("Back", scene));
+		gl.BackGroundParent = Obj("BackGroundParent", Obj("Back2", scene));
 		gl.BackGround = Obj("BackGround", scene);
+		for (int i = 1; i <= 10; i++)
+		{
+			Set(gl, "BackGround_" + i, Resources.Load("Tutorial/BackGround_" + i));
+			Set(gl, "MiddleBackGround_" + i, Resources.Load("Tutorial/MiddleBackGround_" + i));
+		}
+		Tile<Tutorial_Back2GroundInstance>("BackGround_1").transform.parent = gl.BackGroundParent.transform;
+		Tile<Tutorial_BackGroundInstance>("MiddleBackGround_1").transform.parent = gl.MiddleBackGroundParent.transform;
 		for (int i = 1; i <= 10; i++) Set(gl, "Map_block_" + i, Resources.Load("Tutorial/Map_block_" + i));
 		GameObject first = (GameObject)Object.Instantiate(Resources.Load("Tutorial/Map_block_1"), Vector3.zero, Quaternion.identity);
 		first.transform.parent = gl.MapParent.transform;
@@ -689,12 +700,13 @@ public static class Scenes
 		cube.rightMark = Obj("RightMark", cube.gameObject, 0, 0, false);
 	}
 
-	/// <summary>One lesson a block, picked by the tutorial's Ins value.</summary>
+	/// <summary>One lesson a block, picked by the tutorial's Ins value. Tutorial_GroundIn lays the next block only
+	/// once this one is at x -7, so its ground reaches 17.57 ahead of its origin, past where a sprint carries the player.</summary>
 	static GameObject TutorialBlock(int n)
 	{
 		GameObject block = Obj("Map_block_" + n);
 		block.AddComponent<Tutorial_GroundIn>();
-		Ground(block, -2);
+		Ground(block, -2, 7.285f);
 		GameObject zone = Obj("Zone", block, 4, 0);
 		Box(zone, 1, 6, true);
 		switch (n)

@@ -9,9 +9,10 @@ public class WinstatControl : MonoBehaviour
     {
         if (sender.gameObject.name.Equals("Player"))
         {
-            // Setting the tutorial state to 11 leaves every branch of Tutorial_state without a
-            // match, so the lesson sequence stops advancing.
+            // State 11 ends the lessons, and Ins 11 makes the next block the one with the finish
+            // flag.
             Singleton<Tutorial_GaMeSceneControl>.Instance.state = 11;
+            Singleton<Tutorial_GaMeSceneControl>.Instance.Ins = 11;
         }
     }
 }

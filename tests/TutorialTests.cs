@@ -11,7 +11,6 @@ public class TutorialTests
 	public void J15_TutorialLessonsAdvanceFromCoinToJumpsToQuickFallAndEndInTheWinPanel()
 	{
 		Play.Load("Tutorial");
-		Transform player = Singleton<Tutorial_GameObjectList>.Instance.player;
 		Play.Until(() => Cube.panels[0].activeSelf, 1);
 		Assert.Equal(1, Lesson.state);
 		Play.Until(() => Lesson.state == 2, 2);
@@ -37,13 +36,25 @@ public class TutorialTests
 		Assert.Equal(4, Lesson.state);
 		Play.Until(() => Lesson.state == 5, 1);
 
-		Play.Spawn("Tutorial/Map_block_9", player.position.x - 6, 0);
-		Play.Seconds(0.04f);
 		Tutorial_UICalling ui = Singleton<Tutorial_UICalling>.Instance;
-		Assert.False(ui.alive);
+		Play.Until(() => Lesson.state == 7, 20);
+		Assert.True(Cube.barPanel.activeSelf);
+		Assert.Equal(1, Cube.bar.fillAmount);
+		Play.Until(() => Cube.panels[3].activeSelf, 10);
+		Play.Key(KeyCode.A);
+		Assert.Equal(8, Lesson.state);
+		Assert.Equal(0, ui.power);
+		Play.Until(() => Lesson.state == 9, 15);
+		Play.Until(() => ui.b_Pause, 10);
+		Play.Seconds(1);
+		Play.Key(KeyCode.A);
+		Assert.False(ui.b_Pause);
+		Play.Until(() => Lesson.state == 11, 10);
+		Play.Until(() => !ui.alive, 10);
 		Assert.True(ui._winPanel.gameObject.activeSelf);
 		Play.Click("NextLevel");
 		Assert.Equal("LoadingTest", EngineHost.SceneName);
+		Assert.Equal("Level_01", LoadingTest.NextLevelName);
 	}
 
 	[Fact]
