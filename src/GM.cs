@@ -71,11 +71,12 @@ public class GM : MonoBehaviour
         // Assignment replaces any earlier click handler, so showing the button repeatedly never
         // stacks scans.
         UIEventListener.Get(showBtn).onClick = delegate(GameObject obj) {
-            // Scanning starts and the button hides only when an ARControl exists; otherwise the
-            // click leaves the button visible.
+            // The end-line popup opens, and its continue starts the scan; the button hides only
+            // when an ARControl exists, otherwise the click leaves it visible.
             if(ST != null)
             {
-                ST.BegainEndLineScan(true);
+                MySington<ScanEndLinePanel>.Instance.continueCallBack = delegate() { ST.BegainEndLineScan(true); };
+                MySington<ScanEndLinePanel>.Instance.show();
                 showBtn.SetActive(false);
             }
         };

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// 结算面板：所有玩家的总分，高分在前，以及当前玩家的头衔
+/// 结算面板：所有玩家的金币，多者在前，以及当前玩家的头衔
 /// </summary>
 public class ScorePanel : MonoBehaviour
 {
@@ -29,11 +29,11 @@ public class ScorePanel : MonoBehaviour
 		GM.Me().UC.b_Pause = true;
 		gameObject.SetActive(true);
 		List<PlayerConfig> players = new List<PlayerConfig>(GameManager.instance.players);
-		players.Sort((a, b) => b.totalScore - a.totalScore);
+		players.Sort((a, b) => b.currScore - a.currScore);
 		string text = "";
 		foreach (PlayerConfig p in players)
 		{
-			text += "Player" + p.color + "  " + p.totalScore + "\n";
+			text += "Player" + p.color + "  " + p.currScore + "\n";
 		}
 		scoreLabel.text = text;
 		StoreGameGold.SET_DESIGNATION_NAME(GameManager.instance.currentPlayer.currScore);

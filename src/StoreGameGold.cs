@@ -24,8 +24,7 @@ public class StoreGameGold : MonoBehaviour {
 			PlayerPrefs.SetString ("SET_DESIGNATION_NAME", "Hurry Up");
 		}
 
-		// Bands: up to 200 Bad, 201–300 Nice, 301–400 Great, 401–500 Perfect; above 500 the stored
-		// title is left as it was.
+		// Bands: up to 200 Bad, 201–300 Nice, 301–400 Great, above 400 Perfect.
 		if (score <= 200)
 		{
 			PlayerPrefs.SetString ("SET_DESIGNATION_NAME", "Bad");
@@ -38,7 +37,7 @@ public class StoreGameGold : MonoBehaviour {
 		{
 			PlayerPrefs.SetString ("SET_DESIGNATION_NAME", "Great");
 		}
-		else if (score <= 500)
+		else
 		{
 			PlayerPrefs.SetString ("SET_DESIGNATION_NAME", "Perfect");
 		}

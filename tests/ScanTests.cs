@@ -184,10 +184,14 @@ public class ScanTests
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
+		GameManager.instance.players[1].currScore = 250;
 		GameManager.instance.currentPlayer.currScore = 199;
 		UC.addCoin(1);
 		Play.Click("ScanWinButton");
 		Assert.False(UC.showWinBtn.activeSelf);
+		Assert.Equal("[ffff00]200[-]", GameObject.Find("EndLinePanelTip(Clone)").transform.Find("currentCoin").GetComponent<UILabel>().text);
+		Assert.False(AR._ARUIRoot.activeSelf);
+		Play.Click("continueBtn");
 		Play.Seconds(3.2f);
 		Assert.Equal("Scan for victory:30", AR._RedCountDownLable.GetComponent<UILabel>().text);
 		Assert.Equal("endlineKey10", Sprite("AnimationPanel_00", "2D1_2"));
@@ -198,7 +202,7 @@ public class ScanTests
 		ARCamera.Show("endlineKey1");
 		ScorePanel score = ScorePanel.instance;
 		Assert.True(score.gameObject.activeSelf);
-		Assert.StartsWith("Player1  200", score.scoreLabel.text);
+		Assert.Equal("Player2  250\nPlayer1  200\n", score.scoreLabel.text);
 		Assert.Equal("Bad", score.titleLabel.text);
 		Assert.False(UC.alive);
 	}

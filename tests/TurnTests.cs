@@ -132,7 +132,7 @@ public class TurnTests
 	{
 		Play.Load("main");
 		Assert.Equal("Hurry Up", StoreGameGold.GET_DESIGNATION_NAME());
-		foreach (var band in new[] { (200, "Bad"), (201, "Nice"), (300, "Nice"), (301, "Great"), (401, "Perfect"), (501, "Perfect"), (0, "Bad") })
+		foreach (var band in new[] { (200, "Bad"), (603, "Perfect"), (201, "Nice"), (300, "Nice"), (301, "Great"), (400, "Great"), (401, "Perfect") })
 		{
 			StoreGameGold.SET_DESIGNATION_NAME(band.Item1);
 			Assert.Equal(band.Item2, StoreGameGold.GET_DESIGNATION_NAME());
