@@ -1,23 +1,29 @@
 using UnityEngine;
 
 /// <summary>
-/// 开启时每帧随机抖动，关闭时复位
+/// 开启时每帧随机抖动主相机，关闭时把主相机放回原处
 /// </summary>
 public class CameraShake : MonoBehaviour
 {
 	public float amount = 0.1f;
+	private Transform target;
 	private Vector3 offset;
+
+	void OnEnable()
+	{
+		target = Camera.main.transform;
+	}
 
 	void Update()
 	{
 		Vector3 next = new Vector3(Random.Range(-amount, amount), Random.Range(-amount, amount), 0);
-		transform.localPosition = transform.localPosition - offset + next;
+		target.localPosition = target.localPosition - offset + next;
 		offset = next;
 	}
 
 	void OnDisable()
 	{
-		transform.localPosition = transform.localPosition - offset;
+		target.localPosition = target.localPosition - offset;
 		offset = Vector3.zero;
 	}
 }

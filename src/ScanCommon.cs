@@ -58,7 +58,7 @@ public sealed class ScanCommon : Singleton<ScanCommon>
 	
 	public void ARSceneWrong()
 	{
-		GM.Me().UC.DieARDefeat();
+		GM.Me().UC.TreeSkillARDefeat();
 
 	}
 	

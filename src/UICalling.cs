@@ -307,6 +307,7 @@ public class UICalling : MonoBehaviour
 		GM.Me().ST.HideARUIRoot();
 		GM.Me().ST.HideARChild();
 		Singleton<ClearObjects>.Instance.ClearSome();
+		TipsPanel.instance.gameObject.SetActive(false);
 		_resurrection.ResurrectionControl();
 		_DiePanel.PlayReverse();
 	}
@@ -650,7 +651,7 @@ public class UICalling : MonoBehaviour
 		// resets the flag.
 		if (ColliderControl.meetWin) {
 			GM.Me().UC.alive = false;
-			GM.Me().PM.Dead();
+			GM.Me().CG.player_anim.SetBool("Die", true);
 			GM.Me().UC.Is_Fail();
 			ColliderControl.meetWin = false;
 		} else {

@@ -185,6 +185,27 @@ public class LandTests
 	}
 
 	[Fact]
+	public void J7_TheWaveShakesTheCameraKillsOnceAndFallsBackAfterTheContinue()
+	{
+		Play.Load("Level_01");
+		EngineHost.Step(Play.Frame);
+		Vector3 cameraSpot = new Vector3(6.293037f, 0, -50);
+		GameObject wave = GM.Me().GL.Level1_wave;
+		wave.transform.position = new Vector3(Player.position.x - 3, 0, 0);
+		Play.Seconds(0.1f);
+		Assert.NotEqual(cameraSpot, GM.Me().GL.camera2d.transform.position);
+		Play.Until(() => !UC.alive, 5);
+		Play.Seconds(1);
+		TipsPanel.instance.button.SendMessage("OnClick");
+		Play.Seconds(0.6f);
+		Assert.False(TipsPanel.instance.gameObject.activeSelf);
+		UC._resurrection.SendMessage("WhiteBallControl");
+		Play.Seconds(3);
+		Assert.True(UC.alive);
+		Assert.Equal(cameraSpot, GM.Me().GL.camera2d.transform.position);
+	}
+
+	[Fact]
 	public void J4_PauseIsRefusedWhileDead()
 	{
 		Play.Load("Level_01");

@@ -62,5 +62,9 @@ public class PowerTests
 		Play.Seconds(10);
 		Assert.Equal("0", scan._TimeLine.GetComponent<UILabel>().text);
 		Assert.True(UC.ui_Root.activeSelf);
+		EngineHost.Step(Play.Frame);
+		Assert.Null(GameObject.FindWithTag("ARBG"));
+		OpenPowerScan();
+		Assert.Single(Object.FindObjectsOfType(typeof(ScanCommon)));
 	}
 }

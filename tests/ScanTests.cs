@@ -49,6 +49,7 @@ public class ScanTests
 	public void J8_DeathScanOfThePowerCardRevives()
 	{
 		DieOnTheStone();
+		int coins = GameManager.instance.currentPlayer.currScore;
 		Play.Click("DieARLoad");
 		Assert.False(UC.ui_Root.activeSelf);
 		Assert.Equal("30", AR._BlueCountDownLable.GetComponent<UILabel>().text);
@@ -57,6 +58,8 @@ public class ScanTests
 		ARCamera.Show("Power1");
 		Assert.True(UC.ui_Root.activeSelf);
 		Assert.False(AR._ARUIRoot.activeSelf);
+		Assert.False(TipsPanel.instance.gameObject.activeSelf);
+		Assert.Equal(coins, GameManager.instance.currentPlayer.currScore);
 		Play.Seconds(0.6f);
 		Assert.True(GM.Me().GL.whiteBall.activeSelf);
 	}

@@ -55,6 +55,25 @@ public class WaterTests
 	}
 
 	[Fact]
+	public void J10_SwimLevelFlagWithFewCoinsOpensTheScanThenKills()
+	{
+		Play.Load("Level_02");
+		EngineHost.Step(Play.Frame);
+		GameObject flag = SpawnAtPlayer(17, "Win").transform.Find("Win").gameObject;
+		Play.Seconds(0.04f);
+		Assert.True(ColliderControl.meetWin);
+		Assert.True(UC.b_Pause);
+		UC.b_Pause = false;
+		flag.transform.position = new Vector3(50, 0, 0);
+		Play.Seconds(0.04f);
+		flag.transform.position = Player.transform.position;
+		Play.Seconds(0.04f);
+		Assert.False(UC.alive);
+		Assert.True(GM.Me().L2GL.PlayerAnim.GetBool("Die"));
+		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
+	}
+
+	[Fact]
 	public void J14_AnObstacleThenTwoGroundContactsFailTheTurn()
 	{
 		Play.Load("Level_02");
