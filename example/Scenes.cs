@@ -140,6 +140,23 @@ public static class Scenes
 		return tile;
 	}
 
+	/// <summary>The far (Back2) and middle (Back) layers with their tile parents, tile prefabs and a first tile each,
+	/// and the background picture that only a sprint's slide back moves.</summary>
+	static void Backgrounds<TFar, TMiddle>(MonoBehaviour gl, GameObject scene, string folder) where TFar : Component where TMiddle : Component
+	{
+		GameObject middle = Obj("MiddleBackGroundParent", Obj("Back", scene)), far = Obj("BackGroundParent", Obj("Back2", scene));
+		Set(gl, "MiddleBackGroundParent", middle);
+		Set(gl, "BackGroundParent", far);
+		Set(gl, "BackGround", Obj("BackGround", scene));
+		for (int i = 1; i <= 10; i++)
+		{
+			Set(gl, "BackGround_" + i, Resources.Load(folder + "/BackGround_" + i));
+			Set(gl, "MiddleBackGround_" + i, Resources.Load(folder + "/MiddleBackGround_" + i));
+		}
+		Tile<TFar>("BackGround_1").transform.parent = far.transform;
+		Tile<TMiddle>("MiddleBackGround_1").transform.parent = middle.transform;
+	}
+
 	static GameObject Companion<T>(string name) where T : Component
 	{
 		GameObject g = Obj(name);
@@ -428,18 +445,7 @@ public static class Scenes
 		wave.AddComponent<Level_1_wave_control>();
 		wave.AddComponent<CameraShake>().enabled = false;
 		gl.Level1_wave = wave;
-		GameObject back = Obj("Back", scene);
-		GameObject back2 = Obj("Back2", scene);
-		gl.BackGround = Obj("BackGround", scene);
-		gl.MiddleBackGroundParent = Obj("MiddleBackGroundParent", back);
-		gl.BackGroundParent = Obj("BackGroundParent", back2);
-		for (int i = 1; i <= 10; i++)
-		{
-			Set(gl, "BackGround_" + i, Resources.Load("Back/BackGround_" + i));
-			Set(gl, "MiddleBackGround_" + i, Resources.Load("Back/MiddleBackGround_" + i));
-		}
-		Tile<Back2GroundInstance>("BackGround_1").transform.parent = gl.BackGroundParent.transform;
-		Tile<BackGroundInstance>("MiddleBackGround_1").transform.parent = gl.MiddleBackGroundParent.transform;
+		Backgrounds<Back2GroundInstance, BackGroundInstance>(gl, scene, "Back");
 		gl.CharacterParent = uc.CharacterParent = Obj("CharacterParent", scene, x, -0.5f);
 		gl.Character_Malin = uc.Character_Malin;
 		gl.Character_Blue = uc.Character_Blue;
@@ -677,16 +683,7 @@ public static class Scenes
 
 		GameObject groundMain = Obj("GroundMain", scene);
 		gl.MapParent = Obj("MapParent", groundMain);
-		gl.MiddleBackGroundParent = Obj("MiddleBackGroundParent", Obj("Back", scene));
-		gl.BackGroundParent = Obj("BackGroundParent", Obj("Back2", scene));
-		gl.BackGround = Obj("BackGround", scene);
-		for (int i = 1; i <= 10; i++)
-		{
-			Set(gl, "BackGround_" + i, Resources.Load("Tutorial/BackGround_" + i));
-			Set(gl, "MiddleBackGround_" + i, Resources.Load("Tutorial/MiddleBackGround_" + i));
-		}
-		Tile<Tutorial_Back2GroundInstance>("BackGround_1").transform.parent = gl.BackGroundParent.transform;
-		Tile<Tutorial_BackGroundInstance>("MiddleBackGround_1").transform.parent = gl.MiddleBackGroundParent.transform;
+		Backgrounds<Tutorial_Back2GroundInstance, Tutorial_BackGroundInstance>(gl, scene, "Tutorial");
 		for (int i = 1; i <= 10; i++) Set(gl, "Map_block_" + i, Resources.Load("Tutorial/Map_block_" + i));
 		GameObject first = (GameObject)Object.Instantiate(Resources.Load("Tutorial/Map_block_1"), Vector3.zero, Quaternion.identity);
 		first.transform.parent = gl.MapParent.transform;
