@@ -371,18 +371,16 @@ namespace UnityEngine
 		/// <summary>Non-kinematic bodies fall under gravity, move by their velocity and are pushed out of solid boxes.</summary>
 		static void Physics()
 		{
-			List<BoxCollider2D> solids = Boxes().Where(b => !b.isTrigger).ToList();
+			var solids = Boxes().Where(b => !b.isTrigger).Select(b => (box: b, body: b.gameObject.GetComponentInParent<Rigidbody2D>())).ToList();
 			foreach (Rigidbody2D body in SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null && !r.isKinematic).ToList())
 			{
 				body.velocity.y -= 9.81f * body.gravityScale * Time.deltaTime;
 				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
-				foreach (BoxCollider2D own in solids.Where(b => BodyOf(b) == body))
-					foreach (BoxCollider2D other in solids.Where(b => BodyOf(b) != body))
-						PushOut(body, own.Bounds(), other.Bounds());
+				foreach (var own in solids.Where(s => s.body == body))
+					foreach (var other in solids.Where(s => s.body != body))
+						PushOut(body, own.box.Bounds(), other.box.Bounds());
 			}
 		}
-
-		static Rigidbody2D BodyOf(BoxCollider2D box) { return box.gameObject.GetComponentInParent<Rigidbody2D>(); }
 
 		/// <summary>Moves the body out of the other box along the axis of least overlap and stops its motion into it.</summary>
 		static void PushOut(Rigidbody2D body, Rect own, Rect other)
