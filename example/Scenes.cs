@@ -358,9 +358,9 @@ public static class Scenes
 		return cg;
 	}
 
-	static GameObject Player(GameObject scene, float x, float y)
+	static GameObject Player(GameObject scene, float x, float y, float z = -3)
 	{
-		GameObject player = Front(Obj("Player", scene, x, y));
+		GameObject player = Front(Obj("Player", scene, x, y), z);
 		player.tag = "Player";
 		player.AddComponent<SpriteRenderer>();
 		player.AddComponent<Rigidbody2D>();
@@ -369,10 +369,11 @@ public static class Scenes
 		return player;
 	}
 
-	/// <summary>Puts an object at z -3, the depth where PlayerManager keeps the player and where it picks things up.</summary>
-	static GameObject Front(GameObject g)
+	/// <summary>Puts an object at z -3, the depth where PlayerManager keeps the player and where it picks things up;
+	/// the swim level uses -5, where Level_02_PlayerStirck puts the swimmer.</summary>
+	static GameObject Front(GameObject g, float z = -3)
 	{
-		g.transform.localPosition = new Vector3(g.transform.localPosition.x, g.transform.localPosition.y, -3);
+		g.transform.localPosition = new Vector3(g.transform.localPosition.x, g.transform.localPosition.y, z);
 		return g;
 	}
 
@@ -560,7 +561,7 @@ public static class Scenes
 		uc.camera2d = camera.gameObject;
 		gl.destorySource = gmObj.AddComponent<AudioSource>();
 
-		GameObject player = Player(scene, 3.76f, 0);
+		GameObject player = Player(scene, 3.76f, 0, -5);
 		gl.Player = player;
 		gl.player = player.transform;
 		gl.PlayerAnim = player.GetComponent<Animator>();
@@ -600,13 +601,14 @@ public static class Scenes
 	}
 
 	/// <summary>Sea floor with coins; some blocks add a fish, a wave, a rock encounter, an obstacle, an item or the flag.
-	/// The floor lies ahead of the block's origin, so that the floors of the blocks Level_02_Ground lays meet under the swimmer.</summary>
+	/// The floor lies ahead of the block's origin, so that the floors of the blocks Level_02_Ground lays meet under the swimmer,
+	/// and reaches two blocks further, so that a dead swimmer's body, which slides on while the world stands still, stays on it.</summary>
 	static GameObject WaterBlock(int n)
 	{
 		GameObject block = Obj("Level2_Map_block_" + n);
 		block.AddComponent<Level_02_Ground>();
-		Ground(block, -5, 15);
-		for (int i = 0; i < 3; i++) Front(Obj("Coin", block, 8 + i, 0)).AddComponent<CoinControl>();
+		Ground(block, -5, 35.57f, 61.71f);
+		for (int i = 0; i < 3; i++) Front(Obj("Coin", block, 8 + i, 0), -5).AddComponent<CoinControl>();
 		switch (n)
 		{
 			case 2:

@@ -44,6 +44,7 @@ public class Resurrectionskills : MonoBehaviour
     /// <summary>
     /// Puts the player back at a fixed spot for each scene, with the halo on; any scene other than
     /// Level_01 or Level_02 uses the level one halo.
+    /// The swimmer is also stopped, so that its death bounces do not carry it on.
     /// </summary>
     public void WhiteBallControl()
     {
@@ -52,6 +53,7 @@ public class Resurrectionskills : MonoBehaviour
         {
             GM.Me().L2GL.Invincible_Halo.SetActive(true);
             GM.Me().UC.player.transform.position = new Vector3(3.76f, 0, GM.Me().UC.player.transform.position.z);
+            GM.Me().UC.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
         }
         else if (GM.Me().UC.sceneName.Equals("Level_01"))
         {

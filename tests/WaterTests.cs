@@ -87,4 +87,26 @@ public class WaterTests
 		Play.Until(() => GameObject.Find("TipsPanel(Clone)") != null, 1);
 		Assert.Equal("cost 2 Coin to Continue", TipsPanel.instance.message.text);
 	}
+
+	[Fact]
+	public void J7_ASwimmerKilledOnTheFloorContinuesAndCollectsAgain()
+	{
+		Play.Load("Level_02");
+		Play.Seconds(2);
+		Play.Spawn("Water/Level2_Map_block_6", Player.transform.position.x - 5, Player.transform.position.y + 3).transform.parent = GM.Me().L2GL.groundMain.transform;
+		Play.Until(() => GameObject.Find("TipsPanel(Clone)") != null, 2);
+		int coins = GameManager.instance.currentPlayer.currScore;
+		TipsPanel.instance.button.SendMessage("OnClick");
+		Assert.Equal(coins - 2, GameManager.instance.currentPlayer.currScore);
+		Play.Seconds(0.6f);
+		UC._resurrection.SendMessage("WhiteBallControl");
+		Play.Seconds(10);
+		Assert.True(UC.alive);
+		Assert.False(TipsPanel.instance.gameObject.activeSelf);
+		Assert.Equal(3.76f, Player.transform.position.x);
+		coins = GameManager.instance.currentPlayer.currScore;
+		Play.Spawn("Water/Level2_Map_block_1", Player.transform.position.x - 8, Player.transform.position.y);
+		Play.Seconds(0.1f);
+		Assert.True(GameManager.instance.currentPlayer.currScore > coins);
+	}
 }
