@@ -20,7 +20,7 @@ public class CoinControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Once the player has come within range, the coin keeps flying every frame. The score is
-		// added again on each frame the player stays within 1.5 units.
+		// added once, on the frame the player first comes within 1.5 units.
 		if(Distance_coin(player))
 		{			
 			transform.position = Vector3.Lerp (transform.position, screenToworld, 10 * Time.deltaTime);
@@ -39,7 +39,7 @@ public class CoinControl : MonoBehaviour {
 
 	private bool Distance_coin(GameObject player)
 	{
-		if(Vector3.Distance(player.transform.position, transform.position) < 1.5f)
+		if(!CanMove && Vector3.Distance(player.transform.position, transform.position) < 1.5f)
 		{
 			CanMove = true;
 			GM.Me ().UC.ScoreAdd ();

@@ -66,7 +66,7 @@ public class GaMeSceneControl : MonoBehaviour
                     // Counts as a downward swipe when the finger has fallen more than 10 px since
                     // it touched down, or when this frame's step is more than 10 px down with
                     // under 10 px sideways.
-                    if ((mouseYuanWeizhi.y - Input.GetTouch(0).position.y) > 10f + Mathf.Epsilon || (Input.GetTouch(0).deltaPosition.y < -10) && Input.GetTouch(0).deltaPosition.x < 10)
+                    if ((mouseYuanWeizhi.y - Input.GetTouch(0).position.y) > 10f + Mathf.Epsilon || (Input.GetTouch(0).deltaPosition.y < -10) && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10)
                     {
                         return true;
                     }
@@ -110,7 +110,7 @@ public class GaMeSceneControl : MonoBehaviour
         // leaves out the right 100 px, the second the top 100 px, so only the top-right corner is
         // rejected.
         if (new Rect(camera2d.pixelRect.xMin, camera2d.pixelRect.yMin, (camera2d.pixelRect.width - 100), camera2d.pixelRect.height).Contains(Input.mousePosition) ||
-             new Rect(camera2d.pixelRect.xMin, (camera2d.pixelRect.yMin - 100), camera2d.pixelRect.width, (camera2d.pixelRect.height - 100)).Contains(Input.mousePosition))
+             new Rect(camera2d.pixelRect.xMin, camera2d.pixelRect.yMin, camera2d.pixelRect.width, (camera2d.pixelRect.height - 100)).Contains(Input.mousePosition))
         {
             return true;
         }

@@ -36,6 +36,8 @@ public class Level_02_MeetPlayer : MonoBehaviour
         if (GM.Me().UC.can_run = (!GM.Me().UC.arScene && GM.Me().UC.alive == true))
         {
             GM.Me().UC.zhuziNum++;
+            // The obstacle met becomes the current one, even if a later one has started since.
+            GM.Me().UC.Obstacle = this.gameObject.transform;
             GM.Me().UC.b_Pause = true;
             GM.Me().UC.stop_IEnumerator = true;
             StartCoroutine("Level_02_CameraMove");

@@ -16,10 +16,12 @@ public class LoadMain : MonoBehaviour
     {
         if (Input.touchCount > 0)
         {
-            // Each new touch starts another asynchronous load of "main".
+            // The first new touch loads "main" and ends the movie's own load and any further touch.
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 async = Application.LoadLevelAsync("main");
+                StopCoroutine("playMov");
+                enabled = false;
             }
         }
 

@@ -43,6 +43,9 @@ public class MeetPlayer : MonoBehaviour
     void showMeetAr()
     {
         GM.Me().UC.zhuziNum++;
+        // The companion breaks UC.Obstacle, so the rock met becomes it, even if a later one has
+        // started since.
+        GM.Me().UC.Obstacle = this.gameObject.transform;
         this.GetComponent<Animator>().SetBool("RedRockMove", true);
         StartCoroutine("CameraMove");
         // Pauses the run, stops every skill coroutine early and freezes the player until revival.

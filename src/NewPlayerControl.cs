@@ -137,6 +137,8 @@ public class NewPlayerControl : MonoBehaviour {
 				
 				player_swip = true;
 				flag = 3;//快速下落
+				// A jump's timer would otherwise set flag 2 in the middle of the quick fall.
+				StopCoroutine("AnimaJump2");
 			}
 		}
 		

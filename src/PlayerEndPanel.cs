@@ -167,7 +167,7 @@ public class PlayerEndPanel : MonoBehaviour
     int getIndexPercent(int min, int max,bool isFail)
     {
         // Below 70 gives a forward tip; 70 to 89 adds small backward steps; 90 and up can reach
-        // any tip up to 12. Failing always picks a backward or zero tip.
+        // any move tip up to 11. Failing always picks a backward or zero tip.
         int index = Random.Range(min, max);
         if (0 <= index && index < 70)
         {
@@ -185,9 +185,9 @@ public class PlayerEndPanel : MonoBehaviour
         }
         else if (90 <= index && index < 100)
         {
-            index = Random.Range(0, 13);
+            index = Random.Range(0, 12);
 			if(isFail){
-				index = Random.Range(6,13);
+				index = Random.Range(6,12);
 			}
         }
         return index;

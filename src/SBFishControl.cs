@@ -37,12 +37,15 @@ public sealed class SBFishControl: Singleton<SBFishControl>
             transform.position = new Vector3(transform.position.x, Y, transform.position.z);
 
             // Inside 5 units behind the player (gap minus 1 < 4) it closes in on x, unless a bite
-            // is cooling down.
+            // is cooling down. A bite starts only when none is already playing its animation.
             if (GM.Me().UC.player.transform.position.x - 1 - transform.position.x < 4 && !Bite)
             {
                 float X = Mathf.Lerp(transform.position.x, GM.Me().UC.player.transform.position.x, 1 * Time.deltaTime);
                 transform.position = new Vector3(X, transform.position.y, transform.position.z);
-                StartCoroutine("SBFishBite");
+                if (!gameObject.GetComponent<Animator>().GetBool("SBFishBite"))
+                {
+                    StartCoroutine("SBFishBite");
+                }
             }
         }
     }

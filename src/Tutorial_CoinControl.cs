@@ -44,9 +44,8 @@ public sealed class Tutorial_CoinControl : Singleton<Tutorial_CoinControl>
     bool Distance_coin(GameObject player)
     {
 
-        // ScoreAdd runs on every frame the player is within 1.5 units, not once per coin, so one
-        // coin can add score several times before it flies out of range.
-        if (Vector3.Distance(player.transform.position, transform.position) < 1.5f)
+        // ScoreAdd runs once per coin, on the frame the player first comes within 1.5 units.
+        if (!CanMove && Vector3.Distance(player.transform.position, transform.position) < 1.5f)
         {
             CanMove = true;
             Singleton<Tutorial_UICalling>.Instance.ScoreAdd();

@@ -159,8 +159,8 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
                     // A downward swipe is more than 10 px of total drop since the touch began, or
-                    // a single-frame drop of over 10 px with less than 10 px moving right.
-                    if (mouseYuanWeizhi.y - Input.GetTouch(0).position.y > (10f + Mathf.Epsilon) || Input.GetTouch(0).deltaPosition.y < -10f && Input.GetTouch(0).deltaPosition.x < 10f)
+                    // a single-frame drop of over 10 px with less than 10 px moving sideways.
+                    if (mouseYuanWeizhi.y - Input.GetTouch(0).position.y > (10f + Mathf.Epsilon) || Input.GetTouch(0).deltaPosition.y < -10f && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10f)
                     {
                         return true;
                     }
@@ -187,11 +187,11 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
     }
     public bool MouseContainCamera(Camera camera2d)//考虑 摄像头的长和宽
     {
-        // Leaves out a 100 px strip: either the right edge, or a 100 px band at the top with the
-        // rect also shifted down. This is presumably to keep touches on screen buttons there from
-        // counting as swipes.
+        // The first rect leaves out the right 100 px, the second the top 100 px, so only the
+        // top-right corner is left out. This is presumably to keep touches on screen buttons there
+        // from counting as swipes.
         if (new Rect(camera2d.pixelRect.xMin, camera2d.pixelRect.yMin, camera2d.pixelRect.width - 100, camera2d.pixelRect.height).Contains(Input.mousePosition)
-                       || new Rect(camera2d.pixelRect.xMin, camera2d.pixelRect.yMin - 100, camera2d.pixelRect.width, camera2d.pixelRect.height - 100).Contains(Input.mousePosition))
+                       || new Rect(camera2d.pixelRect.xMin, camera2d.pixelRect.yMin, camera2d.pixelRect.width, camera2d.pixelRect.height - 100).Contains(Input.mousePosition))
         {
             return true;
         }

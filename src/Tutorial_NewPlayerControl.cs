@@ -54,8 +54,8 @@ public sealed class Tutorial_NewPlayerControl : Singleton<Tutorial_NewPlayerCont
                         Singleton<Tutorial_GameObjectList>.Instance.player_source.Play();
                         Singleton<Tutorial_PlayerManager>.Instance.Jump(jump_height);
                         isAnimation = true;                      
-                        // Started by name so that states 4, 5 and 10 and the dash can stop it.
-                        // Otherwise it would force flag to 2 in the middle of a dash.
+                        // Started by name so that states 4, 5 and 10, the quick fall and the dash can
+                        // stop it. Otherwise it would force flag to 2 in the middle of a dash.
                         StartCoroutine("AnimaJump2");
                     }
                     
@@ -133,6 +133,8 @@ public sealed class Tutorial_NewPlayerControl : Singleton<Tutorial_NewPlayerCont
                 player_swip = true;
                 Singleton<TutorialCube>.Instance.TutorialPanelEnd(2);
                 flag = 3;
+                // A jump's timer would otherwise set flag 2 in the middle of the quick fall.
+                StopCoroutine("AnimaJump2");
             }
         }
         

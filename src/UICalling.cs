@@ -99,9 +99,9 @@ public class UICalling : MonoBehaviour
 		// saved total.
 		score = GameManager.instance.currentPlayer.currScore;
 		currentPlayer.text = "player" + GameManager.instance.currentPlayer.color;
-		// Only assigned a real renderer when one of the level controllers exists; otherwise the
-		// color switch below works on this placeholder.
-		SpriteRenderer _spriteRend = new SpriteRenderer();
+		// Only assigned a real renderer when one of the level controllers exists; otherwise there
+		// is nothing to tint, as a renderer made with new is not a working component.
+		SpriteRenderer _spriteRend = null;
 		if (GM.Me().GL) {
 			// Resumes the ground block sequence where this player left off last turn.
 			GM.Me().GL.ic.mapNum = GameManager.instance.currentPlayer.mapBlock;
@@ -114,18 +114,20 @@ public class UICalling : MonoBehaviour
 		
 		Debug.Log("GameManager.instance.currentPlayer.mapBlock=" + GameManager.instance.currentPlayer.mapBlock);
 		// Color 1 keeps the default shader; only colors 2 to 4 are tinted.
-		switch (GameManager.instance.currentPlayer.color)
-		{
-		case 2:
-			_spriteRend.material.shader = Shader.Find("Sprites/Green");
-		break;
-		case 3:
-			_spriteRend.material.shader = Shader.Find("Sprites/Blue");
-		break;
-		case 4:
-			_spriteRend.material.shader = Shader.Find("Sprites/Yellow");
-		break;
-		
+		if (_spriteRend != null) {
+			switch (GameManager.instance.currentPlayer.color)
+			{
+			case 2:
+				_spriteRend.material.shader = Shader.Find("Sprites/Green");
+			break;
+			case 3:
+				_spriteRend.material.shader = Shader.Find("Sprites/Blue");
+			break;
+			case 4:
+				_spriteRend.material.shader = Shader.Find("Sprites/Yellow");
+			break;
+			
+			}
 		}
 		_coinCount.text = score.ToString();
 		_countDownLable.text = string.Empty;

@@ -14,8 +14,13 @@ public class FlowTests
 
 		Play.Load("Intro");
 		EngineHost.SetTouches(new Touch { phase = TouchPhase.Began });
-		Play.Seconds(0.06f);
+		EngineHost.Step(Play.Frame);
+		EngineHost.SetTouches(new Touch { phase = TouchPhase.Began });
+		EngineHost.Step(Play.Frame);
 		Assert.Equal("main", EngineHost.SceneName);
+		GameObject main = GameObject.Find("Main");
+		Play.Seconds(1.2f);
+		Assert.Same(main, GameObject.Find("Main"));
 	}
 
 	[Fact]

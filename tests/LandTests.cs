@@ -31,9 +31,13 @@ public class LandTests
 		float rising = body.velocity.y;
 		Play.Key(KeyCode.Space);
 		Assert.True(body.velocity.y < rising);
+		// Late in the jump, so the jump's timer is still pending; the quick fall keeps on to the ground.
+		Play.Seconds(0.4f);
 		Play.Key(KeyCode.Q);
 		EngineHost.Step(Play.Frame);
 		Assert.Equal(-15, body.velocity.y);
+		Play.Until(() => GM.Me().NPC.flag != 3, 1);
+		Assert.Equal(0, GM.Me().NPC.flag);
 		Play.Until(() => GM.Me().NPC.flag == 1, 1);
 		Assert.Equal(-0.5f, Player.position.y, 2);
 	}
@@ -76,13 +80,16 @@ public class LandTests
 		Assert.Equal(23, ic.mapNum);
 	}
 
-	/// <summary>A coin beside the player for one frame.</summary>
+	/// <summary>A coin kept beside the player for three frames; it counts once.</summary>
 	static void Coin()
 	{
 		GameObject coin = new GameObject("Coin");
-		coin.transform.position = Player.position + new Vector3(1, 0, 0);
 		coin.AddComponent<CoinControl>();
-		EngineHost.Step(Play.Frame);
+		for (int i = 0; i < 3; i++)
+		{
+			coin.transform.position = Player.position + new Vector3(1, 0, 0);
+			EngineHost.Step(Play.Frame);
+		}
 		Object.Destroy(coin);
 	}
 

@@ -264,6 +264,7 @@ public class ScanTests
 		Assert.Equal(2, GameManager.instance.currentPlayer.color);
 	}
 
+	/// <summary>The rock met is the one broken, though a later rock further on has started before the meeting.</summary>
 	[Fact]
 	public void J9_EveryCompanionBreaksTheRockAndLeavesOnALaterLandLevel()
 	{
@@ -271,12 +272,16 @@ public class ScanTests
 		{
 			Play.Load("Level_03");
 			EngineHost.Step(Play.Frame);
+			GameObject met = Play.Spawn("Land/Map_block_3", GM.Me().GL.player.position.x + 7, 0);
+			EngineHost.Step(Play.Frame);
 			Play.Spawn("Land/Map_block_3", 50, 0);
+			EngineHost.Step(Play.Frame);
+			met.transform.Translate(new Vector3(-2, 0, 0));
 			EngineHost.Step(Play.Frame);
 			ScanCommon._Character = companion;
 			UC.CharactorChange();
 			GameObject.Find("CharacterParent").transform.GetChild(0).gameObject.SendMessage("MalinHitRock");
-			Assert.True(UC.Obstacle.GetComponent<Animator>().GetBool("BreackRock"));
+			Assert.True(met.transform.Find("Rock").GetComponent<Animator>().GetBool("BreackRock"));
 			Assert.True(GM.Me().GL.destoryAudio.isPlaying);
 			Play.Seconds(2.1f);
 			Assert.Equal(0, GameObject.Find("CharacterParent").transform.childCount);

@@ -46,7 +46,7 @@ public class TurnTests
 		Assert.True(Steps(End.moveLabel.text) <= 0);
 	}
 
-	/// <summary>Below 18 steps the tips reach forward and small backward moves only; from 18 any tip; a failure never moves forward.</summary>
+	/// <summary>Below 18 steps the tips reach forward and small backward moves only; from 18 any move tip but never a next-level tip; a failure never moves forward.</summary>
 	[Fact]
 	public void J11_TipBandsFollowTheStepAndTheResult()
 	{
@@ -58,8 +58,9 @@ public class TurnTests
 		Assert.All(near, i => Assert.True(i < 9));
 		var far = Enumerable.Range(0, 200).Select(i => Tip(18, false)).ToList();
 		Assert.Contains(far, i => i >= 9);
+		Assert.All(far, i => Assert.True(i < 12));
 		var failed = Enumerable.Range(0, 100).Select(i => Tip(18, true)).ToList();
-		Assert.All(failed, i => Assert.InRange(i, 6, 12));
+		Assert.All(failed, i => Assert.InRange(i, 6, 11));
 	}
 
 	static int Tip(int step, bool fail)

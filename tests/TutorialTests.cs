@@ -30,13 +30,25 @@ public class TutorialTests
 		Play.Until(() => Cube.panels[2].activeSelf, 10);
 		Play.Seconds(1.6f);
 		Play.Key(KeyCode.Space);
-		Play.Seconds(0.3f);
+		// Late in the jump, so the jump's timer is still pending when the quick fall starts.
+		Play.Seconds(0.6f);
 		Play.Key(KeyCode.Q);
 		Assert.False(Cube.panels[2].activeSelf);
 		Assert.Equal(4, Lesson.state);
 		Play.Until(() => Lesson.state == 5, 1);
 
 		Tutorial_UICalling ui = Singleton<Tutorial_UICalling>.Instance;
+		// Once coins fill the bar, a coin kept beside the player for three frames counts once.
+		Play.Until(() => Lesson.AddPowerUnLock, 10);
+		int power = ui.power;
+		GameObject coin = new GameObject("Coin");
+		coin.AddComponent<Tutorial_CoinControl>();
+		for (int i = 0; i < 3; i++)
+		{
+			coin.transform.position = GameObject.Find("Player").transform.position + new Vector3(1, 0, 0);
+			EngineHost.Step(Play.Frame);
+		}
+		Assert.Equal(power + 1, ui.power);
 		Play.Until(() => Lesson.state == 7, 20);
 		Assert.True(Cube.barPanel.activeSelf);
 		Assert.Equal(1, Cube.bar.fillAmount);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,42 @@ public class WaterTests
 		Play.Seconds(3);
 		Assert.False(GM.Me().L2GL.Bitting_Fish.activeSelf);
 		Assert.False(Level_02_PlayerStirck.Piranha_Fish_bite);
+	}
+
+	/// <summary>The chasing fish kept in range bites, backs off and cools down, 2.5 s at least, before its next bite.</summary>
+	[Fact]
+	public void J14_TheChasingFishCoolsDownBetweenBites()
+	{
+		Play.Load("Level_02");
+		EngineHost.Step(Play.Frame);
+		Animator fish = GM.Me().L2GL.sbfish.GetComponent<Animator>();
+		List<float> bites = new List<float>();
+		for (int i = 0; i < 600; i++)
+		{
+			fish.transform.position = Player.transform.position - new Vector3(3, 0, 0);
+			bool biting = fish.GetBool("SBFishBite");
+			EngineHost.Step(Play.Frame);
+			if (!biting && fish.GetBool("SBFishBite")) bites.Add(Time.time);
+		}
+		Assert.True(bites.Count >= 2);
+		for (int i = 1; i < bites.Count; i++) Assert.True(bites[i] - bites[i - 1] >= 2.5f);
+	}
+
+	/// <summary>The rock that the swimmer reaches moves, though a later rock further on has started before it.</summary>
+	[Fact]
+	public void J9_TheSwimmerMeetsTheRockItReaches()
+	{
+		Play.Load("Level_02");
+		EngineHost.Step(Play.Frame);
+		GameObject met = Play.Spawn("Water/Level2_Map_block_5", Player.transform.position.x + 7, 0);
+		EngineHost.Step(Play.Frame);
+		GameObject later = Play.Spawn("Water/Level2_Map_block_5", 50, 0);
+		EngineHost.Step(Play.Frame);
+		met.transform.Translate(new Vector3(-2, 0, 0));
+		EngineHost.Step(Play.Frame);
+		Assert.True(UC.b_Pause);
+		Assert.True(met.transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
+		Assert.False(later.transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
 	}
 
 	[Fact]
