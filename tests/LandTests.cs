@@ -81,17 +81,7 @@ public class LandTests
 	}
 
 	/// <summary>A coin kept beside the player for three frames; it counts once.</summary>
-	static void Coin()
-	{
-		GameObject coin = new GameObject("Coin");
-		coin.AddComponent<CoinControl>();
-		for (int i = 0; i < 3; i++)
-		{
-			coin.transform.position = Player.position + new Vector3(1, 0, 0);
-			EngineHost.Step(Play.Frame);
-		}
-		Object.Destroy(coin);
-	}
+	static void Coin() { Play.HoldCoin<CoinControl>(Player); }
 
 	[Fact]
 	public void J5_CoinsAddScoreAndPowerTipAtEachHundredAndOfferTheScanAtTwoHundred()

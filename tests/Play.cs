@@ -58,4 +58,30 @@ static class Play
 	{
 		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab), new Vector3(x, y, 0), Quaternion.identity);
 	}
+
+	/// <summary>A coin kept beside the player for three frames, as if the player ran along with it.</summary>
+	public static void HoldCoin<T>(Transform player) where T : Component
+	{
+		GameObject coin = new GameObject("Coin");
+		coin.AddComponent<T>();
+		for (int i = 0; i < 3; i++)
+		{
+			coin.transform.position = player.position + new Vector3(1, 0, 0);
+			EngineHost.Step(Frame);
+		}
+		UnityEngine.Object.Destroy(coin);
+	}
+
+	/// <summary>Starts a block 7 units ahead of x, then a later one further on, and brings the first within 6 units, as the
+	/// scroll would; returns the first and the later block.</summary>
+	public static GameObject[] ReachTheFirstOfTwo(string prefab, float x)
+	{
+		GameObject first = Spawn(prefab, x + 7, 0);
+		EngineHost.Step(Frame);
+		GameObject later = Spawn(prefab, 50, 0);
+		EngineHost.Step(Frame);
+		first.transform.Translate(new Vector3(-2, 0, 0));
+		EngineHost.Step(Frame);
+		return new[] { first, later };
+	}
 }

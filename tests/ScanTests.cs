@@ -272,12 +272,7 @@ public class ScanTests
 		{
 			Play.Load("Level_03");
 			EngineHost.Step(Play.Frame);
-			GameObject met = Play.Spawn("Land/Map_block_3", GM.Me().GL.player.position.x + 7, 0);
-			EngineHost.Step(Play.Frame);
-			Play.Spawn("Land/Map_block_3", 50, 0);
-			EngineHost.Step(Play.Frame);
-			met.transform.Translate(new Vector3(-2, 0, 0));
-			EngineHost.Step(Play.Frame);
+			GameObject met = Play.ReachTheFirstOfTwo("Land/Map_block_3", GM.Me().GL.player.position.x)[0];
 			ScanCommon._Character = companion;
 			UC.CharactorChange();
 			GameObject.Find("CharacterParent").transform.GetChild(0).gameObject.SendMessage("MalinHitRock");

@@ -41,13 +41,7 @@ public class TutorialTests
 		// Once coins fill the bar, a coin kept beside the player for three frames counts once.
 		Play.Until(() => Lesson.AddPowerUnLock, 10);
 		int power = ui.power;
-		GameObject coin = new GameObject("Coin");
-		coin.AddComponent<Tutorial_CoinControl>();
-		for (int i = 0; i < 3; i++)
-		{
-			coin.transform.position = GameObject.Find("Player").transform.position + new Vector3(1, 0, 0);
-			EngineHost.Step(Play.Frame);
-		}
+		Play.HoldCoin<Tutorial_CoinControl>(Singleton<Tutorial_GameObjectList>.Instance.player);
 		Assert.Equal(power + 1, ui.power);
 		Play.Until(() => Lesson.state == 7, 20);
 		Assert.True(Cube.barPanel.activeSelf);

@@ -80,15 +80,10 @@ public class WaterTests
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
-		GameObject met = Play.Spawn("Water/Level2_Map_block_5", Player.transform.position.x + 7, 0);
-		EngineHost.Step(Play.Frame);
-		GameObject later = Play.Spawn("Water/Level2_Map_block_5", 50, 0);
-		EngineHost.Step(Play.Frame);
-		met.transform.Translate(new Vector3(-2, 0, 0));
-		EngineHost.Step(Play.Frame);
+		GameObject[] rocks = Play.ReachTheFirstOfTwo("Water/Level2_Map_block_5", Player.transform.position.x);
 		Assert.True(UC.b_Pause);
-		Assert.True(met.transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
-		Assert.False(later.transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
+		Assert.True(rocks[0].transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
+		Assert.False(rocks[1].transform.Find("Rock").GetComponent<Animator>().GetBool("FollowerRockMove"));
 	}
 
 	[Fact]
