@@ -43,7 +43,7 @@ public class ARControl : MonoBehaviour {
 	public AudioSource _CountDownSound;
 	
 	private ARGroup _insidegroup=ARGroup.GROUP_11;
-	private int _leave=30;
+	private int _timeLeft=30;
 	private string _tmpkey=String.Empty;
 	private string _tmpscreen=String.Empty;
 	private int _BackCharacter=1;
@@ -158,9 +158,9 @@ public class ARControl : MonoBehaviour {
 		stoptime=true;
 		CancelInvoke("TargetAnimation");
 		StopAllCoroutines();
-		_leave = scanLastTime;
+		_timeLeft = scanLastTime;
 		
-		string txt = _leave.ToString();
+		string txt = _timeLeft.ToString();
 		// Only the final line gets the victory prefix on its countdown label.
 		if(ARGroup.GROUP_00==_insidegroup){
 			txt = "Scan for victory:" + txt;
@@ -310,9 +310,9 @@ public class ARControl : MonoBehaviour {
 		stoptime=true;
 		CancelInvoke("TargetAnimation");
 		StopAllCoroutines();
-		_leave = scanLastTime;
+		_timeLeft = scanLastTime;
 		
-		string txt = _leave.ToString();
+		string txt = _timeLeft.ToString();
 		if(ARGroup.GROUP_00==_insidegroup){
 			txt = "Scan for victory:" + txt;
 			_AnimTarget=_AnimationPanel_00;
@@ -328,7 +328,7 @@ public class ARControl : MonoBehaviour {
 		m_bg    = UnityEngine.Random.Range(1,13);
 
 
-		string b,k;
+		string keyPath,bgPath;
 		
 		if(ARGroup.GROUP_00==_insidegroup){
 			m_key=0;
@@ -339,21 +339,19 @@ public class ARControl : MonoBehaviour {
 			// m_pos_list[0].
 			List<string> endlineList=getCurrBgAndKey();
 			
-			k = "AR/"+endlineList[0];
+			bgPath = "AR/"+endlineList[0];
 			// The key sprite path gets a trailing "0", so the asset name must be the player's key
 			// name followed by 0.
-			b = "AR/"+endlineList[1]+"0";
+			keyPath = "AR/"+endlineList[1]+"0";
 		}else{
 			
-			// b holds the key sprite and k the background, the reverse of the final-line branch,
-			// where k is the background and b the key.
-			b = "AR/key"+m_key;
-			k = "AR/bg"+m_bg;
+			keyPath = "AR/key"+m_key;
+			bgPath = "AR/bg"+m_bg;
 		}
 
 		
 		UI2DSprite  temp_bg =_AnimTarget.transform.FindChild("2D1_1").GetComponent<UI2DSprite>()	;
-		Sprite  temp_bgsprite =Resources.Load<Sprite>(k)	;
+		Sprite  temp_bgsprite =Resources.Load<Sprite>(bgPath)	;
 		
 		int width=240;
 
@@ -370,7 +368,7 @@ public class ARControl : MonoBehaviour {
 		temp_bg.SetDimensions(width,(int)((float)temp_bgsprite.texture.height/(float)temp_bgsprite.texture.width*width));
 		temp_bg.sprite2D =temp_bgsprite;
 		
-		_AnimTarget.transform.FindChild("2D1_2").GetComponent<UI2DSprite>().sprite2D =Resources.Load<Sprite>(b);
+		_AnimTarget.transform.FindChild("2D1_2").GetComponent<UI2DSprite>().sprite2D =Resources.Load<Sprite>(keyPath);
 		// m_pos_list holds keys 0..12 only, so any m_bg outside that range throws here.
 		_AnimTarget.transform.FindChild("2D1_2").GetComponent<TweenPosition>().to=m_pos_list[m_bg];
 		Invoke("TargetAnimation",3f);
@@ -451,21 +449,21 @@ public class ARControl : MonoBehaviour {
 	/// countdown on its next pass.
 	/// </summary>
 	IEnumerator RedExecuteTimes(){
-		while(_leave>0){
+		while(_timeLeft>0){
 			if(!stoptime){
 				_RedCountDownPanel.SetActive(false);
 				break;
 			}
 			yield return new WaitForSeconds(1f);
 			
-			_leave-=1;
+			_timeLeft-=1;
 			// The last three seconds play the pulse tweens.
-			if(_leave<4){
+			if(_timeLeft<4){
 				_RedCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= true;
 				_RedCountDownLable.gameObject.GetComponent<TweenScale>().enabled =true;
 				_RedCountDownLable.gameObject.GetComponent<TweenScale>().PlayForward();
 			}
-			if(_leave==0){
+			if(_timeLeft==0){
 				_RedCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= false;
 				_RedCountDownLable.gameObject.GetComponent<TweenScale>().enabled =false;
 				_RedCountDownPanel.SetActive(false);
@@ -480,7 +478,7 @@ public class ARControl : MonoBehaviour {
 					SetFailLevel();
 				}
 			}
-			string txt = _leave.ToString();
+			string txt = _timeLeft.ToString();
 			if(ARGroup.GROUP_00==_insidegroup){
 				txt = "Scan for victory:" + txt;
 			}
@@ -511,26 +509,26 @@ public class ARControl : MonoBehaviour {
 	/// Counts down as the red one does; at zero the death scan is lost.
 	/// </summary>
 	IEnumerator BlueExecuteTimes(){
-		while(_leave>0){
+		while(_timeLeft>0){
 			if(!stoptime){
 				_BlueCountDownPanel.SetActive(false);
 				break;
 			}
 			yield return new WaitForSeconds(1f);
 			
-			_leave-=1;
-			if(_leave<4){
+			_timeLeft-=1;
+			if(_timeLeft<4){
 				_BlueCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= true;
 				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().enabled =true;
 				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().PlayForward();
 			}
-			if(_leave==0){
+			if(_timeLeft==0){
 				_BlueCountDownLable.gameObject.GetComponent<TweenAlpha>().enabled= false;
 				_BlueCountDownLable.gameObject.GetComponent<TweenScale>().enabled =false;
 				_BlueCountDownPanel.SetActive(false);
 				SetPowerFailLevel();
 			}
-			_BlueCountDownLable.gameObject.GetComponent<UILabel>().text = _leave.ToString();
+			_BlueCountDownLable.gameObject.GetComponent<UILabel>().text = _timeLeft.ToString();
 			_CountDownSound.Play();
 		}
 	}

@@ -4,16 +4,16 @@ public class CoinControl : MonoBehaviour {
 
 	private bool CanMove;
 	private GameObject player;
-	private Vector3 coinScreePosition;
-	private Vector3 targetPositon;
-	private Vector3 screenToworld;
+	private Vector3 coinScreenPosition;
+	private Vector3 targetPosition;
+	private Vector3 screenToWorld;
 	// Use this for initialization
 	void Start () {
-		coinScreePosition = Camera.main.WorldToScreenPoint (transform.position);
+		coinScreenPosition = Camera.main.WorldToScreenPoint (transform.position);
 		// Screen point 50 px in from the top-left corner, where collected coins fly to.
-		targetPositon = new Vector3 (50, Screen.height - 50, 0);
-		screenToworld = Camera.main.ScreenToWorldPoint (targetPositon);
-		targetPositon.y = coinScreePosition.y;
+		targetPosition = new Vector3 (50, Screen.height - 50, 0);
+		screenToWorld = Camera.main.ScreenToWorldPoint (targetPosition);
+		targetPosition.y = coinScreenPosition.y;
 		player = GM.Me ().UC.player;
 	}
 	
@@ -23,7 +23,7 @@ public class CoinControl : MonoBehaviour {
 		// added once, on the frame the player first comes within 1.5 units.
 		if(Distance_coin(player))
 		{			
-			transform.position = Vector3.Lerp (transform.position, screenToworld, 10 * Time.deltaTime);
+			transform.position = Vector3.Lerp (transform.position, screenToWorld, 10 * Time.deltaTime);
 		}
 		// Reaching local y 7 counts as arriving at the corner, so the coin is removed.
 		if (transform.localPosition.y > 7f) 

@@ -14,21 +14,21 @@ public class GaMeSceneControl : MonoBehaviour
         // Terrain more than 1 unit below the player turns solid so it can be stood on; terrain at
         // or above 0.2 below turns into a trigger so the player jumps through. Anything in between
         // keeps its state.
-        GameObject[] mulu = GameObject.FindGameObjectsWithTag("Terrain1");
-        for (int i = 0; i < mulu.Length; i++)
+        GameObject[] terrains = GameObject.FindGameObjectsWithTag("Terrain1");
+        for (int i = 0; i < terrains.Length; i++)
         {
-            if (mulu[i].transform.position.y < GM.Me().GL.player.transform.position.y - 1.0f)
+            if (terrains[i].transform.position.y < GM.Me().GL.player.transform.position.y - 1.0f)
             {
-                mulu[i].transform.GetComponent<BoxCollider2D>().isTrigger = false;
+                terrains[i].transform.GetComponent<BoxCollider2D>().isTrigger = false;
             }
-            else if (mulu[i].transform.position.y >= GM.Me().GL.player.transform.position.y - 0.2f)
+            else if (terrains[i].transform.position.y >= GM.Me().GL.player.transform.position.y - 0.2f)
             {
-                mulu[i].transform.GetComponent<BoxCollider2D>().isTrigger = true;
+                terrains[i].transform.GetComponent<BoxCollider2D>().isTrigger = true;
             }
         }
     }
 
-    private Vector2 mouseYuanWeizhi;
+    private Vector2 touchStartPosition;
     /// <summary>
     /// 手指控制(触屏)
     /// </summary>
@@ -36,14 +36,14 @@ public class GaMeSceneControl : MonoBehaviour
     public bool FingerControl_Down(Camera camera2d)
     {
         // Clears the stored start point on every call, so a swipe begun elsewhere is forgotten.
-        mouseYuanWeizhi = new Vector3(0, 0, 0);
+        touchStartPosition = new Vector3(0, 0, 0);
         if (Input.touchCount > 0)
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 if (MouseContainCamera(camera2d))
                 {
-                    mouseYuanWeizhi = Input.GetTouch(0).position;
+                    touchStartPosition = Input.GetTouch(0).position;
                     return true;
                 }
             }
@@ -57,7 +57,7 @@ public class GaMeSceneControl : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                mouseYuanWeizhi = Input.GetTouch(0).position;
+                touchStartPosition = Input.GetTouch(0).position;
             }
             if (MouseContainCamera(camera2d))
             {
@@ -66,7 +66,7 @@ public class GaMeSceneControl : MonoBehaviour
                     // Counts as a downward swipe when the finger has fallen more than 10 px since
                     // it touched down, or when this frame's step is more than 10 px down with
                     // under 10 px sideways.
-                    if ((mouseYuanWeizhi.y - Input.GetTouch(0).position.y) > 10f + Mathf.Epsilon || (Input.GetTouch(0).deltaPosition.y < -10) && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10)
+                    if ((touchStartPosition.y - Input.GetTouch(0).position.y) > 10f + Mathf.Epsilon || (Input.GetTouch(0).deltaPosition.y < -10) && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10)
                     {
                         return true;
                     }
@@ -130,13 +130,13 @@ public class GaMeSceneControl : MonoBehaviour
     public void BackMove(float back_moveSpeed)
     {
         //云层（后移）
-        Transform layerStratusClone = GameObject.Find("Back").transform;
-        Transform layerStratusClones = GameObject.Find("Back2").transform;
+        Transform backTransform = GameObject.Find("Back").transform;
+        Transform back2Transform = GameObject.Find("Back2").transform;
         Transform groundMain = GameObject.Find("GroundMain").transform;
         // Layers move at different rates for parallax: Back at 0.8x, Back2 at 0.7x, and the ground
         // at full speed.
-        layerStratusClone.Translate(Vector3.left * Time.deltaTime * back_moveSpeed * 0.8f);
-        layerStratusClones.Translate(Vector3.left * Time.deltaTime * back_moveSpeed * 0.7f);
+        backTransform.Translate(Vector3.left * Time.deltaTime * back_moveSpeed * 0.8f);
+        back2Transform.Translate(Vector3.left * Time.deltaTime * back_moveSpeed * 0.7f);
         groundMain.Translate(Vector3.left * Time.deltaTime * back_moveSpeed);
 
     }

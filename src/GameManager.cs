@@ -55,11 +55,11 @@ public class GameManager {
 	}
 
 	/// <summary>
-	/// tt must be at least 1, or players[0] throws.
+	/// count must be at least 1, or players[0] throws.
 	/// </summary>
-	public void SetPlayers(int tt){
+	public void SetPlayers(int count){
 		players.Clear ();
-		for(int i=0;i<tt;i++){
+		for(int i=0;i<count;i++){
 			instance.players.Add(new PlayerConfig(i+1));
 		}
 		currentPlayer = players [0];

@@ -63,18 +63,18 @@ public class PlayerEndPanel : MonoBehaviour
         GM.Me().UC.b_Pause = true;//阻止游戏继续
         GM.Me().UC.updateCurrInfo(fail);
         arFail = fail;
-        int uriNa = 1;
+        int headSuffix = 1;
         int addCoin = addCoinTotal;
          // Calling this also changes currStep by the chosen tip's step, so call it only once per
          // result.
-         int index = getRandgeInde(fail);
+         int index = getRandomIndex(fail);
         moveLabel.text = tips[index];
         title.text = "CONGRATS!";
         coins.text = GameManager.instance.currentPlayer.currScore + "";
         if (fail)
         {
 
-            uriNa = 2;
+            headSuffix = 2;
             title.text = "SORRY!";
             addCoin = 0;
 
@@ -87,7 +87,7 @@ public class PlayerEndPanel : MonoBehaviour
         eronCoinLabel.text = "[ffff00]" + addCoin + " Coins Earned";
         currentCoin.text = GM.Me().UC.score + "";
         // Sprite name is the player colour followed by 1 for success or 2 for failure.
-        head.spriteName = GameManager.instance.currentPlayer.color + "" + uriNa;
+        head.spriteName = GameManager.instance.currentPlayer.color + "" + headSuffix;
         // When a next-level tip is due, it replaces the move tip and the panel stays visible.
         if (isShowNextLevel)
         {
@@ -135,7 +135,7 @@ public class PlayerEndPanel : MonoBehaviour
     /// Step counts up to 17 draw from 0 to 88, so only the 70 to 89 band is reachable; above 17,
     /// the draw can reach the 90 band.
     /// </summary>
-    private int getRandgeInde(bool isFail)
+    private int getRandomIndex(bool isFail)
     {
       
         int step = GameManager.instance.currentPlayer.currStep;

@@ -63,8 +63,8 @@ public sealed class SBFishControl: Singleton<SBFishControl>
         gameObject.GetComponent<Animator>().SetBool("SBFishBite", false);
         yield return new WaitForSeconds(1f);
         SBfishMoveSpeed = 5.6f;
-        float rang = Random.Range(1f, 4f);
-        yield return new WaitForSeconds(rang);
+        float cooldown = Random.Range(1f, 4f);
+        yield return new WaitForSeconds(cooldown);
         Bite = false;
     }
 }

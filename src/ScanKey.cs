@@ -7,7 +7,7 @@ using UnityEngine;
 public class ScanKey : MonoBehaviour , Vuforia.ITrackableEventHandler
 {
     private Vuforia.TrackableBehaviour mTrackableBehaviour;
-    private bool isIfound;
+    private bool isFound;
 
 
     private void Start()
@@ -59,7 +59,7 @@ public class ScanKey : MonoBehaviour , Vuforia.ITrackableEventHandler
             component.enabled = true;
         }
 
-        isIfound = true;
+        isFound = true;
 
     }
 
@@ -81,9 +81,9 @@ public class ScanKey : MonoBehaviour , Vuforia.ITrackableEventHandler
             component.enabled = false;
         }
 
-        if (isIfound)
+        if (isFound)
         {
-            isIfound = false;
+            isFound = false;
         }
 
     }

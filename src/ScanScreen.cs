@@ -6,7 +6,7 @@ using UnityEngine;
 public class ScanScreen : MonoBehaviour , Vuforia.ITrackableEventHandler
 {
     private Vuforia.TrackableBehaviour mTrackableBehaviour;
-    private bool isIfound;
+    private bool isFound;
 
 
     private void Start()
@@ -56,7 +56,7 @@ public class ScanScreen : MonoBehaviour , Vuforia.ITrackableEventHandler
             component.enabled = true;
         }
 
-        isIfound = true;
+        isFound = true;
 
     }
 
@@ -78,9 +78,9 @@ public class ScanScreen : MonoBehaviour , Vuforia.ITrackableEventHandler
             component.enabled = false;
         }
 
-        if (isIfound)
+        if (isFound)
         {
-            isIfound = false;
+            isFound = false;
         }
 
     }

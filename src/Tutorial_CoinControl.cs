@@ -3,17 +3,17 @@ public sealed class Tutorial_CoinControl : Singleton<Tutorial_CoinControl>
 {
     public GameObject player;
     bool CanMove;
-    Vector3 coinScreePosition, targetPositon, screenToworld;
+    Vector3 coinScreenPosition, targetPosition, screenToWorld;
     void Start () 
     {
-        coinScreePosition = Camera.main.WorldToScreenPoint(transform.position);
+        coinScreenPosition = Camera.main.WorldToScreenPoint(transform.position);
         // The fly target is 50 pixels in from the left edge and 50 pixels below the top edge of
         // the screen, converted once to world space at start.
-        targetPositon = new Vector3(50, Screen.height - 50, 0);
-        screenToworld = Camera.main.ScreenToWorldPoint(targetPositon);
+        targetPosition = new Vector3(50, Screen.height - 50, 0);
+        screenToWorld = Camera.main.ScreenToWorldPoint(targetPosition);
         // This overwrites the screen target's y after the world point was already computed, so it
-        // has no effect on screenToworld.
-        targetPositon.y = coinScreePosition.y;
+        // has no effect on screenToWorld.
+        targetPosition.y = coinScreenPosition.y;
         player = GameObject.Find("Player");
 
     }
@@ -27,7 +27,7 @@ public sealed class Tutorial_CoinControl : Singleton<Tutorial_CoinControl>
         {
             // Lerp with factor 10*deltaTime closes about a sixth of the remaining gap per frame at
             // 60 fps, so the coin eases in rather than moving at a constant speed.
-            transform.position = Vector3.Lerp(transform.position, screenToworld, 10 * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, screenToWorld, 10 * Time.deltaTime);
         }
         // A coin that has risen above local y 7 has flown off screen and is removed.
         if (transform.localPosition.y > 7)

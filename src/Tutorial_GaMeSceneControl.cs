@@ -22,7 +22,7 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
 
     public bool sprint1Finish = false;
     public bool sprint2Finish = false;
-    Vector2 mouseYuanWeizhi;
+    Vector2 touchStartPosition;
 
     /// <summary>
     /// Advances the lesson state machine once per frame. Even states wait on other code; states 5,
@@ -131,13 +131,13 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
     {
         // Every call clears the stored touch start, so the downward swipe check relies on Decline
         // setting it again on TouchPhase.Began.
-        mouseYuanWeizhi = new Vector3(0, 0, 0);
+        touchStartPosition = new Vector3(0, 0, 0);
         if (Input.touchCount > 0)
         {
 
             if (Input.GetTouch(0).phase == TouchPhase.Began && MouseContainCamera(camera2d))
             {
-                mouseYuanWeizhi = Input.GetTouch(0).position;
+                touchStartPosition = Input.GetTouch(0).position;
                 return true;
             }
 
@@ -151,7 +151,7 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                mouseYuanWeizhi = Input.GetTouch(0).position;
+                touchStartPosition = Input.GetTouch(0).position;
             }
 
             if (MouseContainCamera(camera2d))
@@ -160,7 +160,7 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
                 {
                     // A downward swipe is more than 10 px of total drop since the touch began, or
                     // a single-frame drop of over 10 px with less than 10 px moving sideways.
-                    if (mouseYuanWeizhi.y - Input.GetTouch(0).position.y > (10f + Mathf.Epsilon) || Input.GetTouch(0).deltaPosition.y < -10f && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10f)
+                    if (touchStartPosition.y - Input.GetTouch(0).position.y > (10f + Mathf.Epsilon) || Input.GetTouch(0).deltaPosition.y < -10f && Mathf.Abs(Input.GetTouch(0).deltaPosition.x) < 10f)
                     {
                         return true;
                     }

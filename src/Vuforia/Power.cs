@@ -14,7 +14,7 @@ namespace Vuforia
         /// Must be set in the inspector, or finding the card throws when reporting success.
         /// </summary>
         public PowerCommon powerCommon;
-        private bool isIfound;
+        private bool isFound;
         private void Start()
         {
             mTrackableBehaviour = GetComponent<TrackableBehaviour>();
@@ -61,7 +61,7 @@ namespace Vuforia
             }
             // Success is reported every time the card goes back into a found status, so it can
             // fire more than once in a turn.
-            isIfound = true;
+            isFound = true;
             print("ffffffffffffffffffffffffffffffffffff");
             // The 4 is passed on, but PowerSuccess does not use it.
             powerCommon.PowerSuccess(4);
@@ -86,9 +86,9 @@ namespace Vuforia
                 component.enabled = false;
             }
 
-            if (isIfound)
+            if (isFound)
             {
-                isIfound = false;
+                isFound = false;
             }
             
 
