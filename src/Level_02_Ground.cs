@@ -24,7 +24,7 @@ public class Level_02_Ground : MonoBehaviour
 		{
 			// 40.6 is one block width, so the new block lands right after the one still visible.
 			instancePosition = new Vector3(transform.position.x + 40.6f, 0f , 0f);
-			li.Level_02_itemControl(instancePosition);
+			li.InstanceMap(instancePosition);
 			Destroy(gameObject);
 		}
 	}

@@ -19,11 +19,11 @@ public class Level_02_InstanceControl : MonoBehaviour
 	{
 		// Lays the first two blocks side by side, one at -20.57 and one at 0.
 		Vector3 waterFloor = new Vector3(-20.57f, 0f , 0f);
-		Level_02_itemControl(waterFloor);
-		Level_02_itemControl(Vector3.zero);
+		InstanceMap(waterFloor);
+		InstanceMap(Vector3.zero);
 	}
 
-	public void Level_02_itemControl(Vector3 waterFloor)
+	public void InstanceMap(Vector3 waterFloor)
 	{
 		// Past the end of the sequence nothing more is spawned, so the ground ends.
 		if (index > array.floorArray.Length - 1)

@@ -8,7 +8,7 @@ public class Tutorial_Back2GroundInstance : MonoBehaviour {
 	void Update () {
 		if(transform.position.x <= -9f)
 		{
-			Singleton<Tutorial_BackIn>.Instance.InstanceMiddleBackGround(transform.position.x + 48.6f);
+			Singleton<Tutorial_BackIn>.Instance.InstanceBackGround(transform.position.x + 48.6f);
 			Destroy(gameObject);
 		}
 	}

@@ -9,7 +9,7 @@ public sealed class Tutorial_BackIn : Singleton<Tutorial_BackIn>
     /// Each call advances the piece index, so successive calls rotate through BackGround_1 to
     /// BackGround_10.
     /// </summary>
-    public void InstanceMiddleBackGround(float x)
+    public void InstanceBackGround(float x)
     {
         // Far-layer pieces sit at z 9, one unit behind the middle layer at z 8, so they draw
         // behind it under a perspective or depth-sorted camera.
