@@ -365,7 +365,7 @@ public class ARControl : MonoBehaviour {
 
 		
 		// Height keeps the texture's proportions: a 480x240 texture at width 240 gives 240x120.
-		temp_bg.SetDimensions(width,(int)((float)temp_bgsprite.texture.height/(float)temp_bgsprite.texture.width*width));
+		temp_bg.SetDimensions(width,(int)((float)temp_bgsprite.texture.height/temp_bgsprite.texture.width*width));
 		temp_bg.sprite2D =temp_bgsprite;
 		
 		_AnimTarget.transform.FindChild("2D1_2").GetComponent<UI2DSprite>().sprite2D =Resources.Load<Sprite>(keyPath);

@@ -29,7 +29,7 @@ public class BuleControl : MonoBehaviour {
 
 		yield return new WaitForSeconds(1);
 		GM.Me().UC.camera2d.GetComponent<CameraShake>().enabled = false;
-		GM.Me().UC.camera2d.transform.position = new Vector3((float)6.293037,0,-50);
+		GM.Me().UC.camera2d.transform.position = new Vector3(6.293037f,0,-50);
 
 
 	}

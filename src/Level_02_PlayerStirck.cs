@@ -79,8 +79,7 @@ public sealed class Level_02_PlayerStirck : Singleton<Level_02_PlayerStirck>
             // on to the meet scan.
             if (GameManager.instance.currentPlayer.currScore >= UICalling.winCoin)
             {
-                WinTipsPanel panel = MySington<WinTipsPanel>.Instance;
-                panel.show(finishGameAgain);
+                MySington<WinTipsPanel>.Instance.show(finishGameAgain);
             }
             else
             {

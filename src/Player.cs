@@ -12,9 +12,7 @@ public class Player : MonoBehaviour {
 	/// </summary>
 	public float Jump_speed(float jump_height)//跳跃速度 = 根号(跳跃高度 x 重力系数 x 重力加速度)
 	{
-		float v = Mathf.Sqrt(jump_height * (GM.Me().GL.player.GetComponent<Rigidbody2D>().gravityScale) * g);
-
-        return v;
+		return Mathf.Sqrt(jump_height * (GM.Me().GL.player.GetComponent<Rigidbody2D>().gravityScale) * g);
 	}
 
 	/// <summary>
@@ -22,8 +20,7 @@ public class Player : MonoBehaviour {
 	/// </summary>
 	public float Jump_time()//跳跃时间
 	{
-		float t = Jump_speed(GM.Me().NPC.jump_height) / (GM.Me().GL.player.GetComponent<Rigidbody2D>().gravityScale * g);
-		return t;
+		return Jump_speed(GM.Me().NPC.jump_height) / (GM.Me().GL.player.GetComponent<Rigidbody2D>().gravityScale * g);
 	}
 
 	/// <summary>

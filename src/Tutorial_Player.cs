@@ -23,9 +23,7 @@ public sealed class Tutorial_Player : Singleton<Tutorial_Player> {
     /// </summary>
     public float Jump_speed(float jump_height)
     {
-        float jumpVelocity = Mathf.Sqrt( jump_height * Singleton<Tutorial_GameObjectList>.Instance.player.GetComponent<Rigidbody2D>().gravityScale * g);
-
-        return  jumpVelocity;
+        return Mathf.Sqrt( jump_height * Singleton<Tutorial_GameObjectList>.Instance.player.GetComponent<Rigidbody2D>().gravityScale * g);
     }
 
     /// <summary>
@@ -33,9 +31,7 @@ public sealed class Tutorial_Player : Singleton<Tutorial_Player> {
     /// </summary>
     public float Jump_time()
     {
-        float jumpVelocity = Jump_speed(Singleton<Tutorial_NewPlayerControl>.Instance.jump_height) / (Singleton<Tutorial_GameObjectList>.Instance.player.GetComponent<Rigidbody2D>().gravityScale*g);
-
-        return jumpVelocity;
+        return Jump_speed(Singleton<Tutorial_NewPlayerControl>.Instance.jump_height) / (Singleton<Tutorial_GameObjectList>.Instance.player.GetComponent<Rigidbody2D>().gravityScale*g);
     }
 
     /// <summary>
