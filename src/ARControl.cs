@@ -46,7 +46,7 @@ public class ARControl : MonoBehaviour {
 	private int _timeLeft=30;
 	private string _tmpkey=String.Empty;
 	private string _tmpscreen=String.Empty;
-	private int _BackCharacter=1;
+	private int _BackCharacter=(int)Character.MARLIN;
 	private bool _tmpSelected=false;
 	
 	
@@ -636,13 +636,13 @@ public class ARControl : MonoBehaviour {
 
 			// Key 1 maps to character 2 and key 2 to character 1; keys 3 and 4 map to themselves.
 			switch(m_key){
-			case 1:_BackCharacter=2;
+			case 1:_BackCharacter=(int)Character.BLUE;
 				break;
-			case 2:_BackCharacter=1;
+			case 2:_BackCharacter=(int)Character.MARLIN;
 				break;
-			case 3:_BackCharacter=3;
+			case 3:_BackCharacter=(int)Character.GREEN;
 				break;
-			case 4:_BackCharacter=4;
+			case 4:_BackCharacter=(int)Character.BANDA;
 				break;
 			}
 			
@@ -728,7 +728,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_11)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -741,7 +741,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_12)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -754,7 +754,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_8)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=4;
+			_BackCharacter=(int)Character.BANDA;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -767,7 +767,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_1)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -780,7 +780,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_2)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=4;
+			_BackCharacter=(int)Character.BANDA;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -793,7 +793,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_3)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -806,7 +806,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_1)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=4;
+			_BackCharacter=(int)Character.BANDA;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -819,7 +819,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_7)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -832,7 +832,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_10)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=4;
+			_BackCharacter=(int)Character.BANDA;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -845,7 +845,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_9)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -858,7 +858,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_10)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -871,7 +871,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_7)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -884,7 +884,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_5)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -897,7 +897,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_6)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=3;
+			_BackCharacter=(int)Character.GREEN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -910,7 +910,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_4)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -923,7 +923,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_4)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=4;
+			_BackCharacter=(int)Character.BANDA;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);
@@ -936,7 +936,7 @@ public class ARControl : MonoBehaviour {
 		   && _tmpscreen.Equals(ARKeyComment.key_6)
 		   && _tmpSelected.Equals(true)
 		   ){
-			_BackCharacter=1;
+			_BackCharacter=(int)Character.MARLIN;
 			UnTargetAnimation();
 			RedPauseTimes();
 			SetWinLevel(_BackCharacter);

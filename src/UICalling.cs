@@ -538,23 +538,23 @@ public class UICalling : MonoBehaviour
 	public void CharactorChange()
 	{
 		// Values 1 and 5 both spawn the same character; any other value spawns nothing.
-		if (ScanCommon._Character == 1)
+		if (ScanCommon._Character == (int)ARControl.Character.MARLIN)
 		{
 			target = Instantiate(GM.Me().UC.Character_Malin) as GameObject;
 			target.transform.parent = GM.Me().UC.CharacterParent.transform;
 			
 		}
-		else if (ScanCommon._Character == 2)
+		else if (ScanCommon._Character == (int)ARControl.Character.BLUE)
 		{
 			target = Instantiate(GM.Me().UC.Character_Blue) as GameObject;
 			target.transform.parent = GM.Me().UC.CharacterParent.transform;
 		}
-		else if (ScanCommon._Character == 3)
+		else if (ScanCommon._Character == (int)ARControl.Character.GREEN)
 		{
 			target = Instantiate(GM.Me().UC.Character_Green) as GameObject;
 			target.transform.parent = GM.Me().UC.CharacterParent.transform;
 		}
-		else if (ScanCommon._Character == 4)
+		else if (ScanCommon._Character == (int)ARControl.Character.BANDA)
 		{
 			target = Instantiate(GM.Me().UC.Character_Panada) as GameObject;
 			target.transform.parent = GM.Me().UC.CharacterParent.transform;
