@@ -4,7 +4,7 @@ using Xunit;
 public class FlowTests
 {
 	[Fact]
-	public void J1_IntroLoadsMainAfterTheMovieOrAtOnceOnATouch()
+	public void IntroLoadsMainAfterTheMovieOrAtOnceOnATouch()
 	{
 		Play.Load("Intro");
 		Play.Seconds(0.9f);
@@ -24,7 +24,7 @@ public class FlowTests
 	}
 
 	[Fact]
-	public void J2_PrepareCountsDownThenLoadsThePlayersLevel()
+	public void PrepareCountsDownThenLoadsThePlayersLevel()
 	{
 		Play.Load("Prepare");
 		GameManager.instance.currentPlayer.currLevel = "Level_03";
@@ -40,7 +40,7 @@ public class FlowTests
 	}
 
 	[Fact]
-	public void J3_LoadingBarFollowsTheLoad()
+	public void LoadingBarFollowsTheLoad()
 	{
 		Play.Load("LoadingTest");
 		LoadingTest.NextLevelName = "Level_02";

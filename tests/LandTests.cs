@@ -8,7 +8,7 @@ public class LandTests
 	static Transform Player { get { return GM.Me().GL.player; } }
 
 	[Fact]
-	public void J4_RunScrollsTheLayersSpawnsGroundInOrderAndJumpsOnlyFromTheGround()
+	public void RunScrollsTheLayersSpawnsGroundInOrderAndJumpsOnlyFromTheGround()
 	{
 		Play.Load("Level_01");
 		Play.Seconds(1);
@@ -51,7 +51,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J4_JumpsClearTheGapAndTheStoneAndTheGapDropsAWalkerIntoTheWater()
+	public void JumpsClearTheGapAndTheStoneAndTheGapDropsAWalkerIntoTheWater()
 	{
 		LoadAtTheGap();
 		Play.Seconds(2.9f);
@@ -69,7 +69,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J4_GroundEndsWhenTheSequenceIsUsedUp()
+	public void GroundEndsWhenTheSequenceIsUsedUp()
 	{
 		Play.Load("Level_01");
 		InstenceControl ic = GM.Me().GL.ic;
@@ -84,7 +84,7 @@ public class LandTests
 	static void Coin() { Play.HoldCoin<CoinControl>(Player); }
 
 	[Fact]
-	public void J5_CoinsAddScoreAndPowerTipAtEachHundredAndOfferTheScanAtTwoHundred()
+	public void CoinsAddScoreAndPowerTipAtEachHundredAndOfferTheScanAtTwoHundred()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -114,7 +114,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J6_SprintSpendsAFullBarAndCarriesThePlayerForward()
+	public void SprintSpendsAFullBarAndCarriesThePlayerForward()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -145,7 +145,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J7_AHitCostsTwoCoinsToContinueAndAfterAFailedScanEndsTheTurn()
+	public void AHitCostsTwoCoinsToContinueAndAfterAFailedScanEndsTheTurn()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -182,7 +182,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J7_TheWaveShakesTheCameraKillsOnceAndFallsBackAfterTheContinue()
+	public void TheWaveShakesTheCameraKillsOnceAndFallsBackAfterTheContinue()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -203,7 +203,7 @@ public class LandTests
 	}
 
 	[Fact]
-	public void J4_PauseIsRefusedWhileDead()
+	public void PauseIsRefusedWhileDead()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);

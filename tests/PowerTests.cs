@@ -20,7 +20,7 @@ public class PowerTests
 	}
 
 	[Fact]
-	public void J13_PowerUpScanGrantsEachSkillAndTurnsTheScanOnAgain()
+	public void PowerUpScanGrantsEachSkillAndTurnsTheScanOnAgain()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -51,7 +51,7 @@ public class PowerTests
 	}
 
 	[Fact]
-	public void J13_PowerUpTimelineRunningOutIsADefeat()
+	public void PowerUpTimelineRunningOutIsADefeat()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);

@@ -46,7 +46,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J8_DeathScanOfThePowerCardRevives()
+	public void DeathScanOfThePowerCardRevives()
 	{
 		DieOnTheStone();
 		int coins = GameManager.instance.currentPlayer.currScore;
@@ -65,7 +65,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J8_BlueCountdownRunningOutLosesTheDeathScan()
+	public void BlueCountdownRunningOutLosesTheDeathScan()
 	{
 		DieOnTheStone();
 		Play.Click("DieARLoad");
@@ -85,7 +85,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J8_PowerSceneCountdownRunningOutIsADefeat()
+	public void PowerSceneCountdownRunningOutIsADefeat()
 	{
 		DieOnTheStone();
 		Play.Click("DieARLoad");
@@ -107,7 +107,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J9_RockScanWinsTheCompanionOnlyForBothCardsAfterTheAnimation()
+	public void RockScanWinsTheCompanionOnlyForBothCardsAfterTheAnimation()
 	{
 		Play.Load("Level_01");
 		MeetRock();
@@ -141,7 +141,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J9_RedCountdownRunningOutIsADefeat()
+	public void RedCountdownRunningOutIsADefeat()
 	{
 		Play.Load("Level_01");
 		MeetRock();
@@ -158,7 +158,7 @@ public class ScanTests
 
 	/// <summary>Key 1 brings companion 2, key 2 companion 1, keys 3 and 4 their own; backgrounds below 10 are zero-padded.</summary>
 	[Fact]
-	public void J9_EveryKeyCanBeAskedForAndBringsItsCompanion()
+	public void EveryKeyCanBeAskedForAndBringsItsCompanion()
 	{
 		string[] companions = { "", "Blue(Clone)", "Malin(Clone)", "Green(Clone)", "Panada(Clone)" };
 		bool[] seen = new bool[5];
@@ -183,7 +183,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J10_FinishLineScanReachesTheScorePanel()
+	public void FinishLineScanReachesTheScorePanel()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -211,7 +211,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J10_FinishLineTimeoutEndsTheTurn()
+	public void FinishLineTimeoutEndsTheTurn()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -232,7 +232,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J10_FlagWithFewCoinsOpensTheScanThenKills()
+	public void FlagWithFewCoinsOpensTheScanThenKills()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -249,7 +249,7 @@ public class ScanTests
 	}
 
 	[Fact]
-	public void J10_FlagWithTwoHundredCoinsGoesToTheNextLevel()
+	public void FlagWithTwoHundredCoinsGoesToTheNextLevel()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -266,7 +266,7 @@ public class ScanTests
 
 	/// <summary>The rock met is the one broken, though a later rock further on has started before the meeting.</summary>
 	[Fact]
-	public void J9_EveryCompanionBreaksTheRockAndLeavesOnALaterLandLevel()
+	public void EveryCompanionBreaksTheRockAndLeavesOnALaterLandLevel()
 	{
 		for (int companion = 1; companion <= 4; companion++)
 		{

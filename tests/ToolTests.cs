@@ -12,7 +12,7 @@ public class ToolTests
 	}
 
 	[Fact]
-	public void J17_ItemsAreEquippedAttachedAndSwappedWithTheHeldItem()
+	public void ItemsAreEquippedAttachedAndSwappedWithTheHeldItem()
 	{
 		Play.Load("main");
 		InvDatabase db = new GameObject("Database").AddComponent<InvDatabase>();
@@ -52,7 +52,7 @@ public class ToolTests
 	}
 
 	[Fact]
-	public void J18_ViewportFitsTheCameraToTheCorners()
+	public void ViewportFitsTheCameraToTheCorners()
 	{
 		Play.Load("main");
 		GameObject main = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -70,7 +70,7 @@ public class ToolTests
 	}
 
 	[Fact]
-	public void J19_MeshColliderGetsItsOwnBakedMesh()
+	public void MeshColliderGetsItsOwnBakedMesh()
 	{
 		Play.Load("main");
 		GameObject body = new GameObject("Body");
@@ -88,7 +88,7 @@ public class ToolTests
 	}
 
 	[Fact]
-	public void J20_ARCameraFocusesTogglesDebugAndTheScanSceneIsCleared()
+	public void ARCameraFocusesTogglesDebugAndTheScanSceneIsCleared()
 	{
 		Play.Load("Level_01");
 		CameraDevice.Instance.SetFocusMode(CameraDevice.FocusMode.FOCUS_MODE_NORMAL);

@@ -17,7 +17,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J11_EndOfTurnMovesByTheTipFliesTenCoinsAndPassesTheTurn()
+	public void EndOfTurnMovesByTheTipFliesTenCoinsAndPassesTheTurn()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -48,7 +48,7 @@ public class TurnTests
 
 	/// <summary>Below 18 steps the tips reach forward and small backward moves only; from 18 any move tip but never a next-level tip; a failure never moves forward.</summary>
 	[Fact]
-	public void J11_TipBandsFollowTheStepAndTheResult()
+	public void TipBandsFollowTheStepAndTheResult()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -71,7 +71,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J11_AWinShortOfTwoHundredCoinsTipsAndGoesToTheNextLevel()
+	public void AWinShortOfTwoHundredCoinsTipsAndGoesToTheNextLevel()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -86,7 +86,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J11_LastCoinShowsTheWinTipsWhenTheWinIsDue()
+	public void LastCoinShowsTheWinTipsWhenTheWinIsDue()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -100,7 +100,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J12_PauseContinueRestartAndNextLevelButtons()
+	public void PauseContinueRestartAndNextLevelButtons()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);
@@ -129,7 +129,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J12_TitlesFollowTheScoreBands()
+	public void TitlesFollowTheScoreBands()
 	{
 		Play.Load("main");
 		Assert.Equal("Hurry Up", StoreGameGold.GET_DESIGNATION_NAME());
@@ -141,7 +141,7 @@ public class TurnTests
 	}
 
 	[Fact]
-	public void J16_EndLinePopupShowsTheCoinsPausesAndContinues()
+	public void EndLinePopupShowsTheCoinsPausesAndContinues()
 	{
 		Play.Load("Level_01");
 		EngineHost.Step(Play.Frame);

@@ -8,7 +8,7 @@ public class TutorialTests
 	static TutorialCube Cube { get { return Singleton<TutorialCube>.Instance; } }
 
 	[Fact]
-	public void J15_TutorialLessonsAdvanceFromCoinToJumpsToQuickFallAndEndInTheWinPanel()
+	public void TutorialLessonsAdvanceFromCoinToJumpsToQuickFallAndEndInTheWinPanel()
 	{
 		Play.Load("Tutorial");
 		Play.Until(() => Cube.panels[0].activeSelf, 1);
@@ -64,7 +64,7 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void J15_PausedSprintLessonResumesOnlyWithAFullBar()
+	public void PausedSprintLessonResumesOnlyWithAFullBar()
 	{
 		Play.Load("Tutorial");
 		EngineHost.Step(Play.Frame);

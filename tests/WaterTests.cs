@@ -18,7 +18,7 @@ public class WaterTests
 	}
 
 	[Fact]
-	public void J14_SwimUpDiveRideAWaveAndGetBitten()
+	public void SwimUpDiveRideAWaveAndGetBitten()
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
@@ -57,7 +57,7 @@ public class WaterTests
 
 	/// <summary>The chasing fish kept in range bites, backs off and cools down, 2.5 s at least, before its next bite.</summary>
 	[Fact]
-	public void J14_TheChasingFishCoolsDownBetweenBites()
+	public void TheChasingFishCoolsDownBetweenBites()
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
@@ -76,7 +76,7 @@ public class WaterTests
 
 	/// <summary>The rock that the swimmer reaches moves, though a later rock further on has started before it.</summary>
 	[Fact]
-	public void J9_TheSwimmerMeetsTheRockItReaches()
+	public void TheSwimmerMeetsTheRockItReaches()
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
@@ -87,7 +87,7 @@ public class WaterTests
 	}
 
 	[Fact]
-	public void J10_SwimLevelFlagWithFewCoinsOpensTheScanThenKills()
+	public void SwimLevelFlagWithFewCoinsOpensTheScanThenKills()
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
@@ -106,7 +106,7 @@ public class WaterTests
 	}
 
 	[Fact]
-	public void J14_AnObstacleThenTwoGroundContactsFailTheTurn()
+	public void AnObstacleThenTwoGroundContactsFailTheTurn()
 	{
 		Play.Load("Level_02");
 		EngineHost.Step(Play.Frame);
@@ -121,7 +121,7 @@ public class WaterTests
 	}
 
 	[Fact]
-	public void J7_ASwimmerKilledOnTheFloorContinuesAndCollectsAgain()
+	public void ASwimmerKilledOnTheFloorContinuesAndCollectsAgain()
 	{
 		Play.Load("Level_02");
 		Play.Seconds(2);
