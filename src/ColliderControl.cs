@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ColliderControl : MonoBehaviour {
 
-	int i;
+	int terrainHits;
 
 	public GameObject chongci;
 	public GameObject wudi;
@@ -21,17 +21,17 @@ public class ColliderControl : MonoBehaviour {
 	public void OnCollisionEnter2D(Collision2D sender){
 
 		//游戏结束判断
-		if (sender.gameObject.tag == "Terrain1" && (i == 0)) 
+		if (sender.gameObject.tag == "Terrain1" && (terrainHits == 0)) 
 		{
 			if (GM.Me ().NPC.player_swip) {
-				i++;
+				terrainHits++;
 				// Turning the Terrain1 collider into a trigger lets the player fall through that
 				// ground after a fast drop.
 				sender.gameObject.GetComponent<BoxCollider2D>().isTrigger = true;//碰撞到地面时标记tag为Terrain1的地方为Trigger(可穿透)
 			}
 
 		} else {
-			i = 0;
+			terrainHits = 0;
 			GM.Me ().NPC.player_swip = false;//到达下一个关卡初始时碰撞情况
 		}
 		if ((sender.gameObject.tag == "Obstacle" || sender.gameObject.tag == "Obstacle1") ) {

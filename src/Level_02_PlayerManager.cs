@@ -9,7 +9,7 @@ using System.Collections;
 public class Level_02_PlayerManager : MonoBehaviour
 {
     private float player_y;
-    int j = 0;
+    int diving = 0;
 
     /// <summary>
     /// On death it turns off the colliders of every tagged obstacle so the falling body passes
@@ -109,13 +109,13 @@ public class Level_02_PlayerManager : MonoBehaviour
 
     public void QuickSwimFall()
     {  
-        // j guards against starting the dive coroutine more than once while flag stays at 2.
-        if (j == 0)
+        // diving guards against starting the dive coroutine more than once while flag stays at 2.
+        if (diving == 0)
         {
             GM.Me().L2GL.PlayerAnim.SetBool("Swim", true);
             StartCoroutine("dddddd");
             GM.Me().L2GL.Player.GetComponent<Rigidbody2D>().velocity = new Vector2(0,0);
-            j = 1;
+            diving = 1;
         }
     }
 
@@ -133,9 +133,9 @@ public class Level_02_PlayerManager : MonoBehaviour
             GM.Me().L2GL.Player.transform.Translate(Vector3.down * 20 * Time.deltaTime);
             if (GM.Me().L2GL.Player.transform.position.y < -3.5f) { break; }
         }
-        // Puts gravity back and returns control, to j = 0 and flag = 0, however the loop ended.
+        // Puts gravity back and returns control, to diving = 0 and flag = 0, however the loop ended.
         GM.Me().L2GL.Player.GetComponent<Rigidbody2D>().gravityScale = 1;
-        j = 0;
+        diving = 0;
         GM.Me().L2PC.flag = 0;
     }
 }

@@ -14,7 +14,7 @@ public sealed class Level_02_PlayerStirck : Singleton<Level_02_PlayerStirck>
     public GameObject wudi;
     public GameObject _StartPower;
 
-    int i = 0;
+    int groundHits = 0;
     void OnTriggerEnter2D(Collider2D sender)
     {
         // A piranha (Obstacle1) bites only when neither the sprint nor the invincibility effect is
@@ -48,7 +48,7 @@ public sealed class Level_02_PlayerStirck : Singleton<Level_02_PlayerStirck>
             GM.Me().L2GL.Player.GetComponent<Rigidbody2D>().gravityScale = 1;
 
             GM.Me().L2GL.Player.GetComponent<Rigidbody2D>().isKinematic = false;
-            i = 0;
+            groundHits = 0;
             // Clamps the body to y = -3.49 so that death does not start below the floor.
             if (GM.Me().UC.player.transform.position.y < -3.49f)
             {
@@ -60,17 +60,17 @@ public sealed class Level_02_PlayerStirck : Singleton<Level_02_PlayerStirck>
         // second bounces again and reports failure; later contacts do nothing.
         if (sender.gameObject.tag.Equals("Ground") && !GM.Me().UC.alive)
         {
-            if (i == 0)
+            if (groundHits == 0)
             {
                 this.GetComponent<Rigidbody2D>().AddForce(new Vector2(100, 200));
-                i += 1;
+                groundHits += 1;
                 GM.Me().L2GL.PlayerAnim.SetBool("Die", true);
             }
-            else if (i == 1)
+            else if (groundHits == 1)
             {
                 this.GetComponent<Rigidbody2D>().AddForce(new Vector2(150, 200));
                 GM.Me().UC.Is_Fail();
-                i += 1;
+                groundHits += 1;
             }
         }
         if (sender.gameObject.tag == "Win")
@@ -98,17 +98,17 @@ public sealed class Level_02_PlayerStirck : Singleton<Level_02_PlayerStirck>
     {
         if (sender.gameObject.tag.Equals("Ground") && !GM.Me().UC.alive)
         {
-            if (i == 0)
+            if (groundHits == 0)
             {
                 this.GetComponent<Rigidbody2D>().AddForce(new Vector2(100, 200));
-                i += 1;
+                groundHits += 1;
                 GM.Me().L2GL.PlayerAnim.SetBool("Die", true);
             }
-            else if (i == 1)
+            else if (groundHits == 1)
             {
                 this.GetComponent<Rigidbody2D>().AddForce(new Vector2(150, 200));
                 GM.Me().UC.Is_Fail();
-                i += 1;
+                groundHits += 1;
             }
         }
 

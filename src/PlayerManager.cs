@@ -6,7 +6,7 @@ public class PlayerManager : MonoBehaviour {
 	public bool ropeEnd = true;//结束状态
 	public int sprint_num = 0;//冲刺次数
 	private float distance;
-	private float x;
+	private float sprintStartX;
 	public bool sprint_end_fall = true;//漂浮状态false
 
 	public void Run ()
@@ -119,18 +119,18 @@ public class PlayerManager : MonoBehaviour {
 
 		// distance is how far the sprint carried the player; cameraRun shifts the background and
 		// player back by about this amount.
-		distance = GM.Me().GL.player.transform.position.x - x;
+		distance = GM.Me().GL.player.transform.position.x - sprintStartX;
 
 		StartCoroutine("cameraRun");
 	}
 
 	IEnumerator woyaokuaipao()//加速度时，背景图片未改变
 	{
-		x = GM.Me().GL.player.transform.position.x;
+		sprintStartX = GM.Me().GL.player.transform.position.x;
 
 		// The sprint ends once the player has moved 5.5 units right of its start x, or when
 		// stop_IEnumerator is set.
-		while(GM.Me().GL.player.transform.position.x <= x + 5.5f)
+		while(GM.Me().GL.player.transform.position.x <= sprintStartX + 5.5f)
 		{
 			if(GM.Me().UC.stop_IEnumerator)
 			{

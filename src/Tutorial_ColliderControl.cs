@@ -3,22 +3,22 @@ public sealed class Tutorial_ColliderControl : Singleton<Tutorial_ColliderContro
 {
    
     public bool is_alive = true;
-    int i = 0;
+    int terrainHits = 0;
     public void OnCollisionEnter2D(Collision2D sender)
     {
         // The first Terrain1 hit during a swipe turns that piece into a trigger so the player
-        // drops through it; i blocks repeats until some other collision resets it.
-        if (sender.gameObject.tag == "Terrain1" && i==0)
+        // drops through it; terrainHits blocks repeats until some other collision resets it.
+        if (sender.gameObject.tag == "Terrain1" && terrainHits==0)
         {
             if (Singleton<Tutorial_NewPlayerControl>.Instance.player_swip)
             {
-                i++;
+                terrainHits++;
                 sender.gameObject.GetComponent<BoxCollider2D>().isTrigger = true;
             }
         }
         else
         {
-            i = 0;
+            terrainHits = 0;
             Singleton<Tutorial_NewPlayerControl>.Instance.player_swip = false;
         }
         if (sender.gameObject.tag == "Win")

@@ -2,7 +2,7 @@ using UnityEngine;
 public sealed class Tutorial_GroundIn : Singleton<Tutorial_GroundIn>
 {
     float ground_x;
-    int i=0;
+    int spawnedNext=0;
     void Start () 
     {
         try
@@ -18,10 +18,10 @@ public sealed class Tutorial_GroundIn : Singleton<Tutorial_GroundIn>
 	void Update ()
     {
         // When this piece reaches x -7, the next piece is spawned 20.57 units ahead, so the piece
-        // lands at about 13.57. The i flag keeps it to one spawn per piece.
-        if (transform.position.x <= -7 && i==0)
+        // lands at about 13.57. The spawnedNext flag keeps it to one spawn per piece.
+        if (transform.position.x <= -7 && spawnedNext==0)
         {
-            i++;
+            spawnedNext++;
             ground_x = transform.position.x + 20.57f;
             Singleton<Tutorial_InstenceC>.Instance.InstanceMap(ground_x);
         }

@@ -18,9 +18,9 @@ public sealed class Tutorial_PlayerManager : Singleton<Tutorial_PlayerManager> {
     /// </summary>
     float distance;
     /// <summary>
-    /// x where the dash started, set by woyaokuaipao.
+    /// Where the dash started, set by woyaokuaipao.
     /// </summary>
-    float x;
+    float sprintStartX;
 
     public bool ropeEnd = true;
     /// <summary>
@@ -90,7 +90,7 @@ public sealed class Tutorial_PlayerManager : Singleton<Tutorial_PlayerManager> {
         Singleton<Tutorial_NewPlayerControl>.Instance.can_Sprint = true;
         Singleton<Tutorial_GameObjectList>.Instance.player_anim.SetBool("Sprint", false);
        
-        distance = Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x - x;
+        distance = Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x - sprintStartX;
         StartCoroutine("cameraRun");
      
     }
@@ -101,8 +101,8 @@ public sealed class Tutorial_PlayerManager : Singleton<Tutorial_PlayerManager> {
     /// </summary>
     IEnumerator woyaokuaipao()
     {
-        x = Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x;
-        while (Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x <= x + 5.5f)
+        sprintStartX = Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x;
+        while (Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x <= sprintStartX + 5.5f)
         {
             yield return new WaitForSeconds(0.03f);
             Singleton<Tutorial_GameObjectList>.Instance.player.transform.position = Vector3.Lerp(Singleton<Tutorial_GameObjectList>.Instance.player.transform.position, new Vector3(Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.x + 5, Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.y, Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.z), 3 * Time.deltaTime);
@@ -114,7 +114,6 @@ public sealed class Tutorial_PlayerManager : Singleton<Tutorial_PlayerManager> {
 
     /// <summary>
     /// Moves the background and the player left together until either has gone back by distance.
-    /// The local x hides the field x.
     /// </summary>
     IEnumerator cameraRun()
     {
