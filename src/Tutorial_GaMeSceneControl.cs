@@ -114,16 +114,16 @@ public sealed class Tutorial_GaMeSceneControl : Singleton<Tutorial_GaMeSceneCont
     /// </summary>
     public void Jump_high_profile()
     {
-        GameObject[] lists = GameObject.FindGameObjectsWithTag("Terrain1");
-        for (int i = 0; i < lists.Length; i++)
+        GameObject[] terrains = GameObject.FindGameObjectsWithTag("Terrain1");
+        for (int i = 0; i < terrains.Length; i++)
         {
-            if (lists[i].transform.position.y < Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.y - 0.8f)
+            if (terrains[i].transform.position.y < Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.y - 0.8f)
             {
-                lists[i].transform.GetComponent<BoxCollider2D>().isTrigger = false;
+                terrains[i].transform.GetComponent<BoxCollider2D>().isTrigger = false;
             }
-            else if (lists[i].transform.position.y >= Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.y - 0.2f)
+            else if (terrains[i].transform.position.y >= Singleton<Tutorial_GameObjectList>.Instance.player.transform.position.y - 0.2f)
             {
-                lists[i].transform.GetComponent<BoxCollider2D>().isTrigger = true;
+                terrains[i].transform.GetComponent<BoxCollider2D>().isTrigger = true;
             }
         }
     }
